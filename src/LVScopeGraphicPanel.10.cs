@@ -179,7 +179,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                 {
                     case TallaRelNewSettings.TimeUnitsEnum.Seconds:
 
-                        string timeTitle = TallaRel.Resources.Translation.Strings.TimeUnitsSeconds;
+                        string timeTitle = Resources.Translation.Strings.TimeUnitsSeconds;
 
                         // Picks the display scale from the acquisition timebase, not from the
                         // cursor times themselves. Example: a timebase of 50 µs (5e-5 s) is below
@@ -189,17 +189,17 @@ namespace RaltaLia.LVDacEms.TallaRel
                         { //smaller than 0.0001s
                             time1 *= (float)(1000000);
                             time2 *= (float)(1000000);
-                            timeTitle += TallaRel.Resources.Translation.Strings.LKEY_199;
+                            timeTitle += Resources.Translation.Strings.LKEY_199;
                         }
                         else if (tbOfLastAcq < ((float)(100) / (float)(1000)))
                         { //smaller than 0.1s
                             time1 *= 1000;
                             time2 *= 1000;
-                            timeTitle += TallaRel.Resources.Translation.Strings.LKEY_200;
+                            timeTitle += Resources.Translation.Strings.LKEY_200;
                         }
                         else
                         {
-                            timeTitle += TallaRel.Resources.Translation.Strings.LKEY_201;
+                            timeTitle += Resources.Translation.Strings.LKEY_201;
                         }
 
                         LVThreadSafe.SetText(labelTimeTitle, timeTitle);
@@ -212,7 +212,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
                     case TallaRelNewSettings.TimeUnitsEnum.Degrees:
 
-                        string temp = TallaRel.Resources.Translation.Strings.TimeUnitsDegrees;
+                        string temp = Resources.Translation.Strings.TimeUnitsDegrees;
                         temp += "(°)";
 
 
@@ -238,7 +238,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
                     case TallaRelNewSettings.TimeUnitsEnum.Hertz:
 
-                        temp = TallaRel.Resources.Translation.Strings.TimeUnitsHertz;
+                        temp = Resources.Translation.Strings.TimeUnitsHertz;
                         temp += "(Hz)";
 
                         LVThreadSafe.SetText(labelTimeTitle, temp);
@@ -551,13 +551,13 @@ namespace RaltaLia.LVDacEms.TallaRel
         /// </summary>
         protected void UpdateFreqTitle(double freqFactor)
         {
-            string temp =TallaRel.Resources.Translation.Strings.LKEY_136 + " ";
+            string temp =Resources.Translation.Strings.LKEY_136 + " ";
             if (freqFactor == 1000000)
-                temp += TallaRel.Resources.Translation.Strings.LKEY_202;
+                temp += Resources.Translation.Strings.LKEY_202;
             else if (freqFactor == 1000)
-                temp += TallaRel.Resources.Translation.Strings.LKEY_203;
+                temp += Resources.Translation.Strings.LKEY_203;
             else
-                temp += TallaRel.Resources.Translation.Strings.LKEY_204;
+                temp += Resources.Translation.Strings.LKEY_204;
 
             LVThreadSafe.SetText(labelFreqTitle, temp);
         }

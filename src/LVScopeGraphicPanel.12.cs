@@ -3,13 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;
-using RaltaLia.LVDacEms.Acq;
 using RaltaLia.Localization;
 using RaltaLia.Acq;
-using RaltaLia.Logging;
 using RaltaLia.Windows.Forms;
-using lvr = RaltaLia.Resources;
-using RaltaLia.LVEmsCommon;
 
 namespace RaltaLia.LVDacEms.TallaRel
 {
@@ -1093,99 +1089,5 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.ResumeLayout(false);
 
         }
-        /// <summary>
-        /// Channel 1 and 2 rows sit near the bottom of the panel at y 424 and 440, with the time
-        /// row at 456. They are anchored bottom-left, so they follow the lower edge when the panel
-        /// is resized.
-        /// </summary>
-        private LVLabel labelCh1Title;
-        private LVLabel labelCh2Title;
-        private LVLabel labelTimeTitle;
-        private LVLabel labelCurs1Title;
-        private LVLabel labelCurs2Title;
-        private LVLabel labelDiffTitle;
-        private LVLabel labelRMSTitle;
-        private LVLabel labelAVGTitle;
-        private LVLabel labelFreqTitle;
-        /// <summary>
-        /// Titles for channels 3 to 8 are stacked 16 px apart from y 192 to 272, inside the area of
-        /// the zoom panel. They are added to Controls before zoomPanel, so they are drawn in front
-        /// of it.
-        /// </summary>
-        private LVLabel labelCh3Title;
-        private LVLabel labelCh8Title;
-        private LVLabel labelCh7Title;
-        private LVLabel labelCh6Title;
-        private LVLabel labelCh5Title;
-	    private LVLabel labelCh4Title;
-        /// <summary>
-        /// Anchored on all four sides, so only this panel and zoomPanel stretch with the window.
-        /// </summary>
-        private LVGraphicPanel graphicPanel;
-        /// <summary>
-        /// This label has no translation ID, so its text has to be set in code.
-        /// </summary>
-        private LVLabel labelTimeBaseDesc;
-        /// <summary>
-        /// The value labels carry no translation ID, and their placeholder text shows until code
-        /// replaces it.
-        /// </summary>
-        private LVLabel labelCh1C1;
-        private LVLabel labelCh2C1;
-        private LVLabel labelTimeC1;
-        private LVLabel labelCh1C2;
-        private LVLabel labelCh2C2;
-        private LVLabel labelTimeC2;
-        private LVLabel labelCh1Diff;
-        private LVLabel labelCh2Diff;
-        private LVLabel labelTimeDiff;
-        private LVLabel labelCh1RMS;
-        private LVLabel labelCh2RMS;
-        private LVLabel labelCh1AVG;
-        private LVLabel labelCh2AVG;
-        private LVLabel labelCh1Freq;
-        private LVLabel labelCh2Freq;
-        private LVLabel labelCh8Freq;
-        private LVLabel labelCh8AVG;
-        private LVLabel labelCh8RMS;
-        private LVLabel labelCh8Diff;
-        private LVLabel labelCh8C2;
-        private LVLabel labelCh8C1;
-        private LVLabel labelCh7Freq;
-        private LVLabel labelCh7AVG;
-        private LVLabel labelCh7RMS;
-        private LVLabel labelCh7Diff;
-        private LVLabel labelCh7C2;
-        private LVLabel labelCh7C1;
-        private LVLabel labelCh6Freq;
-        private LVLabel labelCh6AVG;
-        private LVLabel labelCh6RMS;
-        private LVLabel labelCh6Diff;
-        private LVLabel labelCh6C2;
-        private LVLabel labelCh6C1;
-        private LVLabel labelCh5Freq;
-        private LVLabel labelCh5AVG;
-        private LVLabel labelCh5RMS;
-        private LVLabel labelCh5Diff;
-        private LVLabel labelCh5C2;
-        private LVLabel labelCh5C1;
-        private LVLabel labelCh4Freq;
-        private LVLabel labelCh4AVG;
-        private LVLabel labelCh4RMS;
-        private LVLabel labelCh4Diff;
-        private LVLabel labelCh4C2;
-        private LVLabel labelCh4C1;
-        private LVLabel labelCh3Freq;
-        private LVLabel labelCh3AVG;
-        private LVLabel labelCh3RMS;
-        private LVLabel labelCh3Diff;
-        private LVLabel labelCh3C2;
-        private LVLabel labelCh3C1;
-        private LVLabel labelChannelData;
-        /// <summary>
-        /// Starts hidden. It has the same size and edge widths as graphicPanel and sits just below
-        /// it at y 181.
-        /// </summary>
-        private LVGraphicPanel zoomPanel;
     }
 }

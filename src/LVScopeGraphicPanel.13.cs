@@ -6,11 +6,9 @@ using RaltaLia;
 using RaltaLia.Acq;
 using RaltaLia.Localization;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.Properties;
 using RaltaLia.Settings;
 using RaltaLia.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEmsScope;
 using System.Drawing.Drawing2D;
 
 namespace RaltaLia.LVDacEms.TallaRel
@@ -122,7 +120,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				{
 					i = 0;
 				}
-				if (trigSlope == TallaRelNewSettings.SlopeEnum.Positive)
+				if (trigSlope == TallaRelNewSettings.SlopeEnum.Rising)
 				{
 					// A rising edge needs sample i at or below the level and sample i+1 strictly
 					// above it. This way a flat run sitting exactly on the level does not trigger

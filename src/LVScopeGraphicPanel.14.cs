@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
-using RaltaLia.Acq.Communication;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.Acq;
 using System.Windows.Forms;
 using RaltaLia.Settings;
-using RaltaLia.LVDacEms.TallaRel.Color;
 using RaltaLia.Windows.GuiComponents;
 using WeifenLuo.WinFormsUI.Docking;
 

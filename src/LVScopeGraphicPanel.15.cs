@@ -9,11 +9,8 @@ using RaltaLia.Acq;
 using RaltaLia.Settings;
 using RaltaLia.Localization;
 using RaltaLia.Windows.GuiComponents;
-using RaltaLia.LVDacEms.LVDacEmsCommon;
 using WeifenLuo.WinFormsUI.Docking;
 
-using RaltaLia.TallaRel.Common;
-using RaltaLia.LVDacEms.Acq;
 
 namespace RaltaLia.LVDacEms.TallaRel
 {

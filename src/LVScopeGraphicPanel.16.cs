@@ -205,11 +205,4 @@ namespace RaltaLia.LVDacEms.TallaRel
 			ShowLabel(labelTimeTitle, showTime);
 		}
 	}
-
-	public class NAMESPACE
-	{
-		public NAMESPACE()
-		{
-		}
-	}
 }

@@ -3,8 +3,6 @@ using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Security.Permissions;
 
-using RaltaLia.LVDacEms.LVDacEmsAcq;
-using RaltaLia.LVEmsCommon;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.Settings;

@@ -583,13 +583,5 @@ namespace RaltaLia.LVDacEms.TallaRel
 		{
 			set { nbrAcqPoints = value; }
 		}
-
-		/// <summary>
-		/// Read-only; this class exposes no setter for the channel count.
-		/// </summary>
-		public int NbrChannels
-		{
-			get { return nbrChannels; }
-		}
 	}
 }

@@ -4,9 +4,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using RaltaLia.Localization;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Settings;
-using RaltaLia.Acq.Dac;
-using RaltaLia.LVDacEms.Acq;
-using RaltaLia.LVDacEms.LVEmsCommon.LVEmsScope;
 
 namespace RaltaLia.LVDacEms.TallaRel
 {

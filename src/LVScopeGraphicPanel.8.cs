@@ -6,22 +6,15 @@ using System.ComponentModel; // for convert object to controls
 using RaltaLia.Localization; // for translating the module form
 using RaltaLia.Windows.GuiComponents; // for LSCTabStrip
 using RaltaLia.Windows.Forms;
-using RaltaLia.Logging; // to log
 
 using System.Drawing;
 using System.Windows.Forms;
 
 /* .Acq */
-using RaltaLia.Ems.Acq;
 /* .Settings */
 using RaltaLia.Settings;
-using RaltaLia.Controls;
 
 using WeifenLuo.WinFormsUI.Docking;
-using RaltaLia.Ems.ModeKernel;
-using RaltaLia.Ems.Completeness;
-using RaltaLia.Ems.Graphics;
-using RaltaLia.Ems.AppKernel;
 
 
 
@@ -44,7 +37,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             LVModule module;
             TallaRelModuleFrm moduleForm;
 
-            Ems.Settings.TallaRelColorSettings colorSettings;
+            TallaRelColorSettings colorSettings;
 
             // This is a fraction of an axis span, not a division count. It is scaled at the X zoom
             // limits (0.5 of a 0..10 axis gives 5) and is also written as-is into every Position
@@ -135,39 +128,39 @@ namespace RaltaLia.LVDacEms.TallaRel
             // Every colour change goes to one handler, so that handler must re-read all colours it
             // applies. The list covers the background, axis, grid, both cursors, eight
             // last-acquisition colours, sixteen memory colours and the X/Y colour.
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.BackgroundColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.GridColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.XYColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
-            colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.BackgroundColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.AxisColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.GridColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Cursor1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Cursor2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch2Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.XYColor].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.LastAcquisition8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory1Ch8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch4Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch5Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch6Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch7Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
+            colorSettings[TallaRelColorSettings.Setting.Memory2Ch8Color].SettingChanged += new EventHandler(OnColorSettingsChanged);
 
             // 1) background color
-            BackColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.BackgroundColor].Value;
+            BackColor = (Color)colorSettings[TallaRelColorSettings.Setting.BackgroundColor].Value;
 
             // 4) the vertical grid
             graphicGrid = new LVGraphicGrid();
@@ -176,9 +169,9 @@ namespace RaltaLia.LVDacEms.TallaRel
             // together.
             graphicGrid.VerticalDivisionNb = 10;
             graphicGrid.HorizontalDivisionNb = 8;
-            graphicGrid.BackgroundColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.GridColor].Value;
-            graphicGrid.BorderColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
-            graphicGrid.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.GridColor].Value;
+            graphicGrid.BackgroundColor = (Color)colorSettings[TallaRelColorSettings.Setting.GridColor].Value;
+            graphicGrid.BorderColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
+            graphicGrid.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.GridColor].Value;
             graphicPanel.AddDrawableToPanel(graphicGrid, RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 5) the horizontal split
@@ -196,7 +189,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             graphicHAxis.DivInOtherAxis = 8;	// VerticalDivisionNb
             graphicHAxis.NoOtherDiv = 4;			// HorizontalDivisionNb / 2
             graphicHAxis.NbrSubDivision = 5;
-            graphicHAxis.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
+            graphicHAxis.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
             graphicPanel.AddDrawableToPanel(graphicHAxis, RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 6) the vertical split
@@ -213,7 +206,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             graphicVAxis.DivInOtherAxis = 10;	// HorizontalDivisionNb
             graphicVAxis.NoOtherDiv = 5;			// VerticalDivisionNb / 2
             graphicVAxis.NbrSubDivision = 5;
-            graphicVAxis.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
+            graphicVAxis.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
 
             graphicPanel.AddDrawableToPanel(graphicVAxis, RaltaLia.Windows.Forms.Orientation.Undefined);
 
@@ -294,7 +287,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.graphicTrigLevel.LockedAxis = this.graphicHAxis;
             // LockedAxis has to be assigned on the line before, because its Min is read here.
             this.graphicTrigLevel.LockedPos = this.graphicTrigLevel.LockedAxis.Min;
-            this.graphicTrigLevel.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
+            this.graphicTrigLevel.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
             this.graphicTrigLevel.LineWidth = 1;
             this.graphicTrigLevel.DoDraw = true;
             this.graphicTrigLevel.CanBeSelected = true;
@@ -330,8 +323,8 @@ namespace RaltaLia.LVDacEms.TallaRel
             // Only channels 1 and 2 are coloured here. Indices 2..7 are coloured after
             // ShowChannelCursorData, so until then they keep whatever colour they were created
             // with.
-            this.graphicPosTrace[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
-            this.graphicPosTrace[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+            this.graphicPosTrace[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+            this.graphicPosTrace[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
 
             // Set initial and valid positions for the traces
             ns["Position1"].Value = xPos;
@@ -355,8 +348,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.graphicPosTraceM1[i], RaltaLia.Windows.Forms.Orientation.VerticalInverted);
 
             }
-            this.graphicPosTraceM1[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
-            this.graphicPosTraceM1[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
+            this.graphicPosTraceM1[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.graphicPosTraceM1[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
 
             // Set initial and valid positions for the traces
             ns["PositionM1Ch1"].Value = xPos;
@@ -379,8 +372,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.graphicPosTraceM2[i], RaltaLia.Windows.Forms.Orientation.VerticalInverted);
 
             }
-            this.graphicPosTraceM2[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
-            this.graphicPosTraceM2[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
+            this.graphicPosTraceM2[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.graphicPosTraceM2[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
 
             // Set initial and valid positions for the traces
             ns["PositionM2Ch1"].Value = xPos;
@@ -402,8 +395,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.posTraceCursor[i], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             }
-            this.posTraceCursor[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
-            this.posTraceCursor[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+            this.posTraceCursor[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+            this.posTraceCursor[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
 
             // 13) the channel cursors for memory 1
             for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
@@ -416,8 +409,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.posTraceCursorM1[i], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             }
-            this.posTraceCursorM1[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
-            this.posTraceCursorM1[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
+            this.posTraceCursorM1[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.posTraceCursorM1[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
 
 
             // 13) the channel cursors for memory 2
@@ -431,15 +424,15 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.posTraceCursorM2[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
 
-            this.posTraceCursorM2[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
-            this.posTraceCursorM2[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
+            this.posTraceCursorM2[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.posTraceCursorM2[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
 
             // 14) the X cursors
             this.xCursor.Axis = this.graphicHAxis;
             this.xCursor.DrawTriangles = false;
             this.xCursor.DoDraw = false;
             this.xCursor.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.xCursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+            this.xCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
 
             this.graphicPanel.AddDrawableToPanel(this.xCursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
@@ -447,7 +440,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.xM1Cursor.DrawTriangles = false;
             this.xM1Cursor.DoDraw = false;
             this.xM1Cursor.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.xM1Cursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.xM1Cursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
 
             this.graphicPanel.AddDrawableToPanel(this.xM1Cursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
@@ -455,7 +448,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.xM2Cursor.DrawTriangles = false;
             this.xM2Cursor.DoDraw = false;
             this.xM2Cursor.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.xM2Cursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.xM2Cursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
 
             this.graphicPanel.AddDrawableToPanel(this.xM2Cursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
@@ -464,7 +457,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.trigDelayCursor.DrawTriangles = false;
             this.trigDelayCursor.DoDraw = false;
             this.trigDelayCursor.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.trigDelayCursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
+            this.trigDelayCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
 
             this.graphicPanel.AddDrawableToPanel(this.trigDelayCursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
@@ -473,7 +466,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.trigLevelCursor.DrawTriangles = false;
             this.trigLevelCursor.DoDraw = false;
             this.trigLevelCursor.Orientation = LVGraphicCursor.CursorOrientation.horizontal;
-            this.trigLevelCursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value; ;
+            this.trigLevelCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value; ;
             this.graphicPanel.AddDrawableToPanel(this.trigLevelCursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
 
@@ -485,7 +478,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             // The marker is pinned to the top (Max = 8) of the vertical axis.
             this.graphicXCursor.LockedPos = this.graphicVAxis.Max;
             this.graphicXCursor.LockedAxis = this.graphicVAxis;
-            this.graphicXCursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+            this.graphicXCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
             this.graphicXCursor.LineWidth = 1;
             this.graphicXCursor.DoDraw = false;
             this.graphicXCursor.CanBeSelected = true;
@@ -504,7 +497,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.graphicXM1Cursor.MoveabledPos = (this.graphicXCursor.MoveabledAxis.Max - this.graphicXCursor.MoveabledAxis.Min) * xPos + this.graphicXCursor.MoveabledAxis.Min;
             this.graphicXM1Cursor.LockedPos = this.graphicVAxis.Max;
             this.graphicXM1Cursor.LockedAxis = this.graphicVAxis;
-            this.graphicXM1Cursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.graphicXM1Cursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
             this.graphicXM1Cursor.LineWidth = 1;
             this.graphicXM1Cursor.DoDraw = false;
             this.graphicXM1Cursor.CanBeSelected = true;
@@ -519,7 +512,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.graphicXM2Cursor.MoveabledPos = (this.graphicXCursor.MoveabledAxis.Max - this.graphicXCursor.MoveabledAxis.Min) * xPos + this.graphicXCursor.MoveabledAxis.Min;
             this.graphicXM2Cursor.LockedPos = this.graphicVAxis.Max;
             this.graphicXM2Cursor.LockedAxis = this.graphicVAxis;
-            this.graphicXM2Cursor.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.graphicXM2Cursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
             this.graphicXM2Cursor.LineWidth = 1;
             this.graphicXM2Cursor.DoDraw = false;
             this.graphicXM2Cursor.CanBeSelected = true;
@@ -534,7 +527,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.graphicTrigDelay.LockedPos = this.graphicVAxis.Max;
             this.graphicTrigDelay.MoveabledAxis = this.graphicHAxis;
             this.graphicTrigDelay.LockedAxis = this.graphicVAxis;
-            this.graphicTrigDelay.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.AxisColor].Value;
+            this.graphicTrigDelay.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
             this.graphicTrigDelay.LineWidth = 1;
             this.graphicTrigDelay.DoDraw = true;
             this.graphicTrigDelay.CanBeSelected = true;
@@ -553,8 +546,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 // Channel 1's curves all use curveVAxis[0]. A change to that axis rescales every
                 // persistence slot of the channel at once.
                 this.CurveCh(0)[i].VerticalAxis = this.curveVAxis[0];
-                this.CurveCh(0)[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
-                this.CurveCh(0)[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+                this.CurveCh(0)[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+                this.CurveCh(0)[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
                 graphicPanel.AddDrawableToPanel(this.CurveCh(0)[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
 
@@ -566,8 +559,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.CurveCh(1)[i].ShowPoints = false;
                 this.CurveCh(1)[i].HorizontalAxis = this.curveHAxis[i];
                 this.CurveCh(1)[i].VerticalAxis = this.curveVAxis[1];
-                this.CurveCh(1)[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
-                this.CurveCh(1)[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+                this.CurveCh(1)[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+                this.CurveCh(1)[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
                 graphicPanel.AddDrawableToPanel(this.CurveCh(1)[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
 
@@ -579,8 +572,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveXY[i].ShowPoints = false;
                 this.curveXY[i].HorizontalAxis = this.curveHAxis[i];
                 this.curveXY[i].VerticalAxis = this.curveVAxis[1];
-                this.curveXY[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.XYColor].Value;
-                this.curveXY[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.XYColor].Value;
+                this.curveXY[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.XYColor].Value;
+                this.curveXY[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.XYColor].Value;
                 graphicPanel.AddDrawableToPanel(this.curveXY[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // 16) a curve for M1/XY
@@ -593,8 +586,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 // The memory X/Y curves use the channel 2 memory axis and the single memory
                 // horizontal axis.
                 this.curveM1XY[i].VerticalAxis = this.curveVM1Axis[1];
-                this.curveM1XY[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
-                this.curveM1XY[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+                this.curveM1XY[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+                this.curveM1XY[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM1XY[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // 16) a curve for M2/XY
@@ -605,8 +598,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveM2XY[i].ShowPoints = false;
                 this.curveM2XY[i].HorizontalAxis = this.curveHM2Axis;
                 this.curveM2XY[i].VerticalAxis = this.curveVM2Axis[1];
-                this.curveM2XY[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
-                this.curveM2XY[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+                this.curveM2XY[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+                this.curveM2XY[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM2XY[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
 
@@ -617,8 +610,8 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.curveM1Ch[0].DoDraw = false;
             this.curveM1Ch[0].HorizontalAxis = this.curveHM1Axis;
             this.curveM1Ch[0].VerticalAxis = this.curveVM1Axis[0];
-            this.curveM1Ch[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
-            this.curveM1Ch[0].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.curveM1Ch[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
+            this.curveM1Ch[0].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch1Color].Value;
             graphicPanel.AddDrawableToPanel(this.curveM1Ch[0], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 17) a memory 1 curve for each channel
@@ -628,8 +621,8 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.curveM1Ch[1].DoDraw = false;
             this.curveM1Ch[1].HorizontalAxis = this.curveHM1Axis;
             this.curveM1Ch[1].VerticalAxis = this.curveVM1Axis[1];
-            this.curveM1Ch[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
-            this.curveM1Ch[1].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
+            this.curveM1Ch[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
+            this.curveM1Ch[1].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch2Color].Value;
             graphicPanel.AddDrawableToPanel(this.curveM1Ch[1], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 18) a memory 2 curve for each channel
@@ -639,8 +632,8 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.curveM2Ch[0].DoDraw = false;
             this.curveM2Ch[0].HorizontalAxis = this.curveHM2Axis;
             this.curveM2Ch[0].VerticalAxis = this.curveVM2Axis[0];
-            this.curveM2Ch[0].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
-            this.curveM2Ch[0].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.curveM2Ch[0].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
+            this.curveM2Ch[0].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch1Color].Value;
             graphicPanel.AddDrawableToPanel(this.curveM2Ch[0], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 19) a memory 2 curve for each channel
@@ -650,15 +643,15 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.curveM2Ch[1].DoDraw = false;
             this.curveM2Ch[1].HorizontalAxis = this.curveHM2Axis;
             this.curveM2Ch[1].VerticalAxis = this.curveVM2Axis[1];
-            this.curveM2Ch[1].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
-            this.curveM2Ch[1].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
+            this.curveM2Ch[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
+            this.curveM2Ch[1].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch2Color].Value;
             graphicPanel.AddDrawableToPanel(this.curveM2Ch[1], RaltaLia.Windows.Forms.Orientation.Undefined);
 
             // 20) the Time cursor #1
             this.verticalCursor1.Axis = this.graphicHAxis;
             this.verticalCursor1.DrawTriangles = false;
             this.verticalCursor1.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.verticalCursor1.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor1Color].Value;
+            this.verticalCursor1.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor1Color].Value;
             this.verticalCursor1.Position = 3f;
             this.graphicPanel.AddDrawableToPanel(this.verticalCursor1, RaltaLia.Windows.Forms.Orientation.Undefined);	// in the panel display at initialization
 
@@ -666,7 +659,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.verticalCursor2.Axis = this.graphicHAxis;
             this.verticalCursor2.DrawTriangles = false;
             this.verticalCursor2.Orientation = LVGraphicCursor.CursorOrientation.vertical;
-            this.verticalCursor2.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor2Color].Value;
+            this.verticalCursor2.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor2Color].Value;
             this.verticalCursor2.Position = 7f;
             this.graphicPanel.AddDrawableToPanel(this.verticalCursor2, RaltaLia.Windows.Forms.Orientation.Undefined);	// in the panel display at initialization
 
@@ -674,7 +667,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.horizontalCursor1.Axis = graphicVAxis;
             this.horizontalCursor1.DrawTriangles = false;
             this.horizontalCursor1.Orientation = LVGraphicCursor.CursorOrientation.horizontal;
-            this.horizontalCursor1.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor1Color].Value;
+            this.horizontalCursor1.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor1Color].Value;
             this.horizontalCursor1.Position = 3f;
             this.graphicPanel.AddDrawableToPanel(this.horizontalCursor1, RaltaLia.Windows.Forms.Orientation.Undefined);	// in the panel display at initialization
 
@@ -682,21 +675,21 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.horizontalCursor2.Axis = this.graphicVAxis;
             this.horizontalCursor2.DrawTriangles = false;
             this.horizontalCursor2.Orientation = LVGraphicCursor.CursorOrientation.horizontal;
-            this.horizontalCursor2.ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor2Color].Value;
+            this.horizontalCursor2.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor2Color].Value;
             this.horizontalCursor2.Position = 7f;
             this.graphicPanel.AddDrawableToPanel(this.horizontalCursor2, RaltaLia.Windows.Forms.Orientation.Undefined);	// in the panel display at initialization
 
             // 22) display title in the channel color
-            this.labelCh1Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
-            this.labelCh2Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
-            this.labelCh3Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color].Value;
-            this.labelCh4Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition4Color].Value;
-            this.labelCh5Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition5Color].Value;
-            this.labelCh6Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition6Color].Value;
-            this.labelCh7Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition7Color].Value;
-            this.labelCh8Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition8Color].Value;
-            this.labelCurs1Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor1Color].Value;
-            this.labelCurs2Title.ForeColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Cursor2Color].Value;
+            this.labelCh1Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+            this.labelCh2Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+            this.labelCh3Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color].Value;
+            this.labelCh4Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition4Color].Value;
+            this.labelCh5Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition5Color].Value;
+            this.labelCh6Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition6Color].Value;
+            this.labelCh7Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition7Color].Value;
+            this.labelCh8Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition8Color].Value;
+            this.labelCurs1Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor1Color].Value;
+            this.labelCurs2Title.ForeColor = (Color)colorSettings[TallaRelColorSettings.Setting.Cursor2Color].Value;
 
             // This runs after the title labels are set and before the cursor data is hidden below.
             SetInformationPanelHeight();
@@ -714,12 +707,12 @@ namespace RaltaLia.LVDacEms.TallaRel
             ShowChannelCursorData("Ch8", false);
             // Channels 3 to 8 get their marker colours here, in channel order from
             // LastAcquisition3Color to LastAcquisition8Color.
-            this.graphicPosTrace[2].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color].Value;
-            this.graphicPosTrace[3].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition4Color].Value;
-            this.graphicPosTrace[4].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition5Color].Value;
-            this.graphicPosTrace[5].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition6Color].Value;
-            this.graphicPosTrace[6].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition7Color].Value;
-            this.graphicPosTrace[7].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition8Color].Value;
+            this.graphicPosTrace[2].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color].Value;
+            this.graphicPosTrace[3].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition4Color].Value;
+            this.graphicPosTrace[4].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition5Color].Value;
+            this.graphicPosTrace[5].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition6Color].Value;
+            this.graphicPosTrace[6].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition7Color].Value;
+            this.graphicPosTrace[7].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition8Color].Value;
 
             // Channels 3 to 8 get the same 0.5 starting fraction as channels 1 and 2.
             ns["Position3"].Value = xPos;
@@ -750,11 +743,11 @@ namespace RaltaLia.LVDacEms.TallaRel
                 // The colour is found by arithmetic on the Setting enum. This requires the
                 // Ch3..Ch8 colour settings of each group to have consecutive values: j = 2 selects
                 // Ch3 and j = 7 selects Ch8.
-                this.graphicPosTraceM1[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.graphicPosTraceM2[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
-                this.posTraceCursor[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
-                this.posTraceCursorM1[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.posTraceCursorM2[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.graphicPosTraceM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
+                this.graphicPosTraceM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.posTraceCursor[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
+                this.posTraceCursorM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
+                this.posTraceCursorM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
                 for (Int32 i = 15; i >= 0; i--)
                 {
                     this.CurveCh(j)[i].DotRadius = 1;
@@ -764,8 +757,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // Channel j's 16 persistence curves share curveVAxis[j], the same pattern as
                     // channels 1 and 2.
                     this.CurveCh(j)[i].VerticalAxis = this.curveVAxis[j];
-                    this.CurveCh(j)[i].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
-                    this.CurveCh(j)[i].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
+                    this.CurveCh(j)[i].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
+                    this.CurveCh(j)[i].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
                     graphicPanel.AddDrawableToPanel(this.CurveCh(j)[i], RaltaLia.Windows.Forms.Orientation.Undefined);
                 }
                 this.curveM1Ch[j].DotRadius = 1;
@@ -774,8 +767,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveM1Ch[j].DoDraw = false;
                 this.curveM1Ch[j].HorizontalAxis = this.curveHM1Axis;
                 this.curveM1Ch[j].VerticalAxis = this.curveVM1Axis[j];
-                this.curveM1Ch[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.curveM1Ch[j].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
+                this.curveM1Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
+                this.curveM1Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM1Ch[j], RaltaLia.Windows.Forms.Orientation.Undefined);
 
                 this.curveM2Ch[j].DotRadius = 1;
@@ -784,8 +777,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveM2Ch[j].DoDraw = false;
                 this.curveM2Ch[j].HorizontalAxis = this.curveHM2Axis;
                 this.curveM2Ch[j].VerticalAxis = this.curveVM2Axis[j];
-                this.curveM2Ch[j].ItemColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
-                this.curveM2Ch[j].DotColor = (Color)colorSettings[Ems.Settings.TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.curveM2Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.curveM2Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM2Ch[j], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // These calls run last because they read and toggle the drawables created above.

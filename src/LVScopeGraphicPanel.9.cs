@@ -6,7 +6,6 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using WeifenLuo.WinFormsUI.Docking;
 
-using RaltaLia.Acq.Runtime;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Localization;
 using RaltaLia.LVDacEms.LVEmsCommon;
@@ -40,7 +39,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				zoomCurveVAxis[i].Min = -0.5f;
 				zoomCurveVAxis[i].Max = 0.5f;
 				zoomCurveVAxis[i].Spacing = 1;
-				zoomCurveVAxis[i].Orientation = Orientation.Vertical;
+				zoomCurveVAxis[i].Orientation = RaltaLia.Windows.Forms.Orientation.Vertical;
 				zoomCurveVAxis[i].DoDraw = false;
 				zoomPanel.AddDrawableToPanel(zoomCurveVAxis[i]);
 			} 
@@ -54,7 +53,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				// with 1000 points the range is 0 to 999.
 				zoomCurveHAxis[i].Max = nbrDisplayedPoints - 1;
 				zoomCurveHAxis[i].Spacing = 1;
-				zoomCurveHAxis[i].Orientation = Orientation.Horizontal;
+				zoomCurveHAxis[i].Orientation = RaltaLia.Windows.Forms.Orientation.Horizontal;
 				zoomCurveHAxis[i].DoDraw = false;
 				zoomPanel.AddDrawableToPanel(zoomCurveHAxis[i]);
 

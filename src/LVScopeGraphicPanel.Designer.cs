@@ -52,10 +52,10 @@ public partial class LVScopeGraphicPanel
 				zoomVerticalCursor2.ItemColor = clr2;
 			}
 
-			zoomHorizontalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
-			zoomHorizontalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
-			zoomVerticalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
-			zoomVerticalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
+			zoomHorizontalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
+			zoomHorizontalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
+			zoomVerticalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
+			zoomVerticalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
 		} 
 		else
 		{
@@ -81,10 +81,10 @@ public partial class LVScopeGraphicPanel
 				verticalCursor2.ItemColor = clr2;
 			}
 
-			horizontalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
-			horizontalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
-			verticalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
-			verticalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.NONE && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
+			horizontalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
+			horizontalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur !=TallaRelNewSettings.CursorsEnum.Vertical);
+			verticalCursor1.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
+			verticalCursor2.DoDraw = (cur != TallaRelNewSettings.CursorsEnum.Off && cur != TallaRelNewSettings.CursorsEnum.Horizontal);
 		}
 
 		graphicPanel.Refresh();
@@ -329,7 +329,7 @@ public partial class LVScopeGraphicPanel
 				curveM2Ch[chNo].DoDraw = (m2ChOn[chNo]) && (mem2 != false) && (mem2Enabled == EnabledDisabledEnum.ENABLED);
 			}
 
-			if(trigType == TallaRelNewSettings.TrigTypeEnum.CenterWithTrigSource)
+			if(trigType == TallaRelNewSettings.TrigTypeEnum.Software)
 			{
 				indexMax = CalculTrig();				
 			}

@@ -16,7 +16,6 @@ namespace RaltaLia.LVDacEms.TallaRel
 	using RaltaLia.LVDacEms.TallaRel.Resources.Translation;
 	using RaltaLia.LVDacEms.LVEmsCommon;
 	using WeifenLuo.WinFormsUI.Docking;
-	using LVDacEms.Acq;
 
 
 
@@ -126,14 +125,14 @@ namespace RaltaLia.LVDacEms.TallaRel
 			}
 
 			
-			penColor[0] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch1Color].Value;
-			penColor[1] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch2Color].Value;
-			penColor[2] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch3Color].Value;
-			penColor[3] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch4Color].Value;
-			penColor[4] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch5Color].Value;
-			penColor[5] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch6Color].Value;
-			penColor[6] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch7Color].Value;
-			penColor[7] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.Ch8Color].Value;
+			penColor[0] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition1Color].Value;
+			penColor[1] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
+			penColor[2] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition3Color].Value;
+			penColor[3] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition4Color].Value;
+			penColor[4] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition5Color].Value;
+			penColor[5] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition6Color].Value;
+			penColor[6] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition7Color].Value;
+			penColor[7] = (Color)colorSettings[(int)TallaRelColorSettings.Setting.LastAcquisition8Color].Value;
 
 			// Shift history one slot older, walking from the oldest slot down so each slot is
 			// copied before it is overwritten. Going upward would spread slot 0 into every slot.

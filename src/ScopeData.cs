@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using RaltaLia.TallaRel.Properties;
 using System.Windows.Forms;
-using RaltaLia.LVEmsCommon;
 using RaltaLia.Acq;
 using RaltaLia.Localization;
 using RaltaLia.Settings;

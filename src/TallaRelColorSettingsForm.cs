@@ -6,7 +6,6 @@ using System.Drawing;
 using RaltaLia.Windows.Forms;
 using System.Drawing.Drawing2D;
 using RaltaLia.Windows.GuiComponents;
-using RaltaLia.ACGridBusAbuGrid;
 using RaltaLia.Localization;
 using System.Reflection;
 using System.Resources;

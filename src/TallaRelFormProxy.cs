@@ -4,7 +4,6 @@ using System.Runtime.Remoting;
 using System.Collections;
 using System.Windows.Forms;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using Acq = RaltaLia.LVDacEms.LVDACEmsAcq;
 using RaltaLia.Instruments;
 using RaltaLia.Localization;
 

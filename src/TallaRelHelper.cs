@@ -204,6 +204,113 @@ namespace RaltaLia.LVDacEms.TallaRel
         }
 
         /// <summary>
+        /// Applies a deserialized object to the live settings, on the form's thread. Inputs are
+        /// applied before scales, because an input change rebuilds its channel's scale list. Files
+        /// of DAI version 2.2 and older store scales as numbers, converted here.
+        /// </summary>
+        public void AssignValuesToSettings(TallaRelSerializable scopeDeserialize, String daiVersion)
+        {
+            TallaRelModule module = TallaRel.GetApp().Module;
+            TallaRelModuleFrm mainForm = (TallaRelModuleFrm)((LVApp)(TallaRel.GetApp())).MainForm;
+            if (mainForm.InvokeRequired)
+            {
+                mainForm.Invoke(new MethodInvoker_AssignValuesToSettings(AssignValuesToSettings), new object[] { scopeDeserialize, daiVersion });
+                return;
+            }
+            LVScopeGraphicPanel panel = ((TallaRelModuleFrm)(module.ModuleForm)).ScopeGraphicPanel;
+            TallaRelNewSettings settingsChannels = mainForm.NewSettings;
+            TallaRelColorSettings settingsColors = module.ColorSettings;
+            TallaRelSerializable s = scopeDeserialize;
+
+            Version version;
+            bool oldFile = Version.TryParse(daiVersion, out version) && version <= new Version(2, 2);
+
+            int[] inputs = { s.Ch1Input, s.Ch2Input, s.Ch3Input, s.Ch4Input, s.Ch5Input, s.Ch6Input, s.Ch7Input, s.Ch8Input };
+            int[] scales = { s.Ch1Scale, s.Ch2Scale, s.Ch3Scale, s.Ch4Scale, s.Ch5Scale, s.Ch6Scale, s.Ch7Scale, s.Ch8Scale };
+            int[] couplings = { s.Ch1Coupling, s.Ch2Coupling, s.Ch3Coupling, s.Ch4Coupling, s.Ch5Coupling, s.Ch6Coupling, s.Ch7Coupling, s.Ch8Coupling };
+            OnOffEnumFullText[] inverts = { s.Ch1Invert, s.Ch2Invert, s.Ch3Invert, s.Ch4Invert, s.Ch5Invert, s.Ch6Invert, s.Ch7Invert, s.Ch8Invert };
+            float[] positions = { s.Ch1Position, s.Ch2Position, s.Ch3Position, s.Ch4Position, s.Ch5Position, s.Ch6Position, s.Ch7Position, s.Ch8Position };
+            OnOffEnumFullText[] cursorData = { s.ShowCursorDataCh1, s.ShowCursorDataCh2, s.ShowCursorDataCh3, s.ShowCursorDataCh4,
+                                               s.ShowCursorDataCh5, s.ShowCursorDataCh6, s.ShowCursorDataCh7, s.ShowCursorDataCh8 };
+
+            for (int i = 0; i < 8; i++)
+            {
+                string ch = "Ch" + (i + 1);
+                settingsChannels[ch + "Input"].Value = inputs[i];
+                settingsChannels[ch + "Scale"].Value = oldFile ? (int)ConvertFromVersion2_2OrOlder(inputs[i], scales[i]) : scales[i];
+                settingsChannels[ch + "Invert"].Value = inverts[i];
+                settingsChannels[ch + "Coupling"].Value = couplings[i];
+                settingsChannels["Position" + (i + 1)].Value = positions[i];
+                settingsChannels["CursorData" + ch].Value = cursorData[i];
+            }
+
+            settingsChannels["AcquisitionMode"].Value = s.AcquisitionMode;
+            settingsChannels["Filtration"].Value = s.AcquisitionFiltration;
+            settingsChannels["XYMode"].Value = s.DisplayXYMode;
+            settingsChannels["DisplayMode"].Value = s.DisplayDisplayMode;
+            settingsChannels["Persistence"].Value = s.DisplayPersistence;
+            settingsChannels["ViewMemories"].Value = s.ShowViewMemories;
+            settingsChannels["ShowLastAcq"].Value = s.ShowShowLastAcq;
+            settingsChannels["Cursors"].Value = s.ShowCursors;
+            settingsChannels["CurrentData"].Value = s.ShowCurrentData;
+            settingsChannels["ZoomPanel"].Value = s.ShowZoomPanel;
+            settingsChannels["TimeBase"].Value = s.TimeBaseTimeBase;
+            settingsChannels["XYSampling"].Value = s.TimeBaseXYSampling;
+            settingsChannels["TrigType"].Value = s.TriggerType;
+            settingsChannels["TrigSource"].Value = s.TriggerSource;
+            settingsChannels["TrigSourceExt"].Value = s.TriggerSourceExt;
+            settingsChannels["TrigLevel"].Value = s.TriggerLevel;
+            settingsChannels["TrigSlope"].Value = s.TriggerSlope;
+            settingsChannels["TrigDelay"].Value = s.TriggerDelay;
+            settingsChannels["TimeUnits"].Value = s.TimeUnits;
+
+            // The cursor positions go back where AssignSettingsToValues took them from.
+            if (s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Horizontal ||
+                s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both)
+            {
+                panel.VerticalCursor1Pos = s.Cursor1Pos;
+                panel.VerticalCursor2Pos = s.Cursor2Pos;
+            }
+            else if (s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Vertical ||
+                     s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both4Crosses)
+            {
+                panel.HorizontalCursor1Pos = s.Cursor1Pos;
+                panel.HorizontalCursor2Pos = s.Cursor2Pos;
+            }
+
+            TallaRelColorSettings.Setting[] colorIds = {
+                TallaRelColorSettings.Setting.BackgroundColor, TallaRelColorSettings.Setting.AxisColor, TallaRelColorSettings.Setting.GridColor,
+                TallaRelColorSettings.Setting.Cursor1Color, TallaRelColorSettings.Setting.Cursor2Color, TallaRelColorSettings.Setting.XYColor,
+                TallaRelColorSettings.Setting.LastAcquisition1Color, TallaRelColorSettings.Setting.LastAcquisition2Color,
+                TallaRelColorSettings.Setting.LastAcquisition3Color, TallaRelColorSettings.Setting.LastAcquisition4Color,
+                TallaRelColorSettings.Setting.LastAcquisition5Color, TallaRelColorSettings.Setting.LastAcquisition6Color,
+                TallaRelColorSettings.Setting.LastAcquisition7Color, TallaRelColorSettings.Setting.LastAcquisition8Color,
+                TallaRelColorSettings.Setting.Memory1Ch1Color, TallaRelColorSettings.Setting.Memory1Ch2Color,
+                TallaRelColorSettings.Setting.Memory1Ch3Color, TallaRelColorSettings.Setting.Memory1Ch4Color,
+                TallaRelColorSettings.Setting.Memory1Ch5Color, TallaRelColorSettings.Setting.Memory1Ch6Color,
+                TallaRelColorSettings.Setting.Memory1Ch7Color, TallaRelColorSettings.Setting.Memory1Ch8Color,
+                TallaRelColorSettings.Setting.Memory2Ch1Color, TallaRelColorSettings.Setting.Memory2Ch2Color,
+                TallaRelColorSettings.Setting.Memory2Ch3Color, TallaRelColorSettings.Setting.Memory2Ch4Color,
+                TallaRelColorSettings.Setting.Memory2Ch5Color, TallaRelColorSettings.Setting.Memory2Ch6Color,
+                TallaRelColorSettings.Setting.Memory2Ch7Color, TallaRelColorSettings.Setting.Memory2Ch8Color };
+            int[] colors = {
+                s.BackGroundColor, s.AxisColor, s.GridColor, s.Cursor1Color, s.Cursor2Color, s.XYColor,
+                s.LastAcquisition1Color, s.LastAcquisition2Color, s.LastAcquisition3Color, s.LastAcquisition4Color,
+                s.LastAcquisition5Color, s.LastAcquisition6Color, s.LastAcquisition7Color, s.LastAcquisition8Color,
+                s.Memory1Ch1Color, s.Memory1Ch2Color, s.Memory1Ch3Color, s.Memory1Ch4Color,
+                s.Memory1Ch5Color, s.Memory1Ch6Color, s.Memory1Ch7Color, s.Memory1Ch8Color,
+                s.Memory2Ch1Color, s.Memory2Ch2Color, s.Memory2Ch3Color, s.Memory2Ch4Color,
+                s.Memory2Ch5Color, s.Memory2Ch6Color, s.Memory2Ch7Color, s.Memory2Ch8Color };
+            for (int i = 0; i < colorIds.Length; i++)
+            {
+                settingsColors[colorIds[i]].Value = Color.FromArgb(colors[i]);
+            }
+
+            mainForm.Location = s.WindowLocation;
+            mainForm.Size = s.WindowSize;
+        }
+
+        /// <summary>
         /// Converts a vertical scale stored by version 2.2 or older into a ScaleVert value. Returns
         /// None when the input is not a voltage, current or power channel, or when the scale is not
         /// listed.

@@ -3,30 +3,15 @@ using System.Windows.Forms;
 
 using System.Diagnostics;
 
-using RaltaLia.Util;
-using RaltaLia.Util.Serial;
-using RaltaLia.Util.Config;
 
-using RaltaLia.Windows.Forms.Util;
-using RaltaLia.Windows.Forms.Plotting;
-using RaltaLia.Windows.Forms.Plotting.Axes;
-using RaltaLia.Windows.Forms.Plotting.Services;
 
 
 using RaltaLia;
-using RaltaLia.Net;
-using RaltaLia.Net.RemoteFramework;
 using RaltaLia.Localization;
 using RaltaLia.Instruments;
 
-using RaltaLia.RDAS.Controllers;
-using RaltaLia.RDAS.Instruments;
-using RaltaLia.RDAS.Acq;
 using RaltaLia.LVDacEms;
-using RaltaLia.LVDacEms.Instruments;
 using RaltaLia.LVDacEms.LVEmsCommon;
-using RaltaLia.LVDacEms.Acq;
-using RaltaLia.LVDacEms.LVEmsCommon.Services;
 
 namespace RaltaLia.LVDacEms.TallaRel
 {

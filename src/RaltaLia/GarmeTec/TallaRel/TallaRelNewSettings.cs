@@ -7,15 +7,13 @@ using System.Reflection;
 
 using RaltaLia.Settings;
 using RaltaLia.AcqInterfaces;
-using RaltaLia.AcqRemoting;
-using RaltaLia.GarmeTec.LVEmsCommon;
+using RaltaLia.LVDacEms.LVEmsCommon;
 
 using Ac = RaltaLia.AcqInterfaces;
-using Ar = RaltaLia.AcqRemoting;
 
-using LVEc = RaltaLia.GarmeTec.LVEmsCommon;
+using LVEc = RaltaLia.LVDacEms.LVEmsCommon;
 
-namespace RaltaLia.GarmeTec.TallaRel
+namespace RaltaLia.LVDacEms.TallaRel
 {
     /// <summary>
     /// Classe regroupant les différents paramètres de l'appli
@@ -142,7 +140,8 @@ namespace RaltaLia.GarmeTec.TallaRel
                                  [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_339")] Ch6,
                                  [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_340")] Ch7,
                                  [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_341")] Ch8,
-                                 [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_368")] Ext }
+                                 [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_368")] Ext,
+                                 M1 }
 
         /// <summary>
         /// Types de déclenchement
@@ -205,6 +204,16 @@ namespace RaltaLia.GarmeTec.TallaRel
                                     [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_85")] Vertical,
                                     [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_208")] BothH,
                                     [TranslationAttribute("RaltaLia.GarmeTec.TallaRel.Resources.Translation.Strings", "LKEY_209")] BothV }
+
+        /// <summary>
+        /// Cursor modes as files of version 2.2 and older store them
+        /// </summary>
+        public enum ShowCursors { Off, Horizontal, Vertical, Both, Both4Crosses }
+
+        /// <summary>
+        /// Channel inputs as files of version 2.2 and older store them
+        /// </summary>
+        public enum Channel { Off, Ch1, Ch2, Ch3, Ch4, ICh1, ICh2, ICh3, ICh4, PwCh1, PwCh2, PwCh3, PwCh4 }
 
         /// <summary>
         /// Each value is in microseconds and is sent divided by 1E6 with no factor of 20. Each
@@ -2726,13 +2735,13 @@ namespace RaltaLia.GarmeTec.TallaRel
         public void UnitsChanged(int units)
         {
             LVApp app = (LVApp)TallaRel.GetApp();
-            LVModule module = app.Module;
+            LVModule module = TallaRel.GetApp().Module;
             TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)app.MainForm;
 
 
             int[] inputs = new int[8];
             ScaleVert[] previousScale = new ScaleVert[8];
-            bool[] aiTypes = moduleForm.AITypes;
+            int[] aiTypes = moduleForm.AITypes;
 
             String scale = "";
 
