@@ -121,9 +121,13 @@ namespace WeifenLuo.WinFormsUI.Docking
 		protected override void SetVisibleCore(bool value)
 		{
 			shown = value;
-			if (value && dockPanel != null && dockState == DockState.Float)
+			bool floating = value && dockPanel != null && dockState == DockState.Float;
+			if (floating)
 				dockPanel.SetOwner(this);
 			base.SetVisibleCore(value);
+			// a window created before its owner would otherwise stay below it
+			if (floating && IsHandleCreated)
+				BringToFront();
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)

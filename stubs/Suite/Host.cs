@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using RaltaLia.Instruments;
@@ -73,7 +74,8 @@ namespace LVDacEmsSuite
   --instrport N    TallaRel's own port, where it serves TallaRelFactory.rem (9166)
   --index N        interface module index (0)
   --instance N     instance number handed back in Loaded/Closing (0)
-  --network NAME   AC network: ac220V50Hz (default), ac120V60Hz, ac208V60Hz
+  --network NAME   AC network of the module's signals, also sent to the instrument at start:
+                   ac220V50Hz (default), ac120V60Hz, ac208V60Hz
   --serial S       the module's serial number (default derived from the index)
   --mode M         the module's connection mode: Standard (default) or Basic
   --tallarel PATH  TallaRel.exe (default: beside this program)
@@ -89,7 +91,7 @@ namespace LVDacEmsSuite
 		{
 			int port = AcqServer.DefaultPort, instrPort = 9166, index = 0;
 			string serial = null, tallarel = null;
-			bool serverOnly = false;
+			bool serverOnly = false, networkGiven = false;
 			ModuleConnectionMode mode = ModuleConnectionMode.Standard;
 			LVEmsGlobal.ACNetwork network = LVEmsGlobal.ACNetwork.ac220V50Hz;
 			try
@@ -102,7 +104,7 @@ namespace LVDacEmsSuite
 						case "--instrport": instrPort = int.Parse(args[++i]); break;
 						case "--index": index = int.Parse(args[++i]); break;
 						case "--instance": Instance = int.Parse(args[++i]); break;
-						case "--network": network = (LVEmsGlobal.ACNetwork)Enum.Parse(typeof(LVEmsGlobal.ACNetwork), args[++i], true); break;
+						case "--network": network = (LVEmsGlobal.ACNetwork)Enum.Parse(typeof(LVEmsGlobal.ACNetwork), args[++i], true); networkGiven = true; break;
 						case "--serial": serial = args[++i]; break;
 						case "--mode": mode = (ModuleConnectionMode)Enum.Parse(typeof(ModuleConnectionMode), args[++i], true); break;
 						case "--tallarel": tallarel = Path.GetFullPath(args[++i]); break;
@@ -121,6 +123,11 @@ namespace LVDacEmsSuite
 			string here = Path.GetDirectoryName(typeof(Host).Assembly.Location);
 			if (tallarel == null)
 				tallarel = Path.Combine(here, "TallaRel.exe");
+			if (!serverOnly && !File.Exists(tallarel))
+			{
+				Console.Error.WriteLine("TallaRel.exe not found: " + tallarel + " (give its path with --tallarel)");
+				return 1;
+			}
 			AcqServer.AddProbeDirectory(Path.GetDirectoryName(tallarel));
 
 			AcqServer server = AcqServer.Start(port);
@@ -150,6 +157,8 @@ namespace LVDacEmsSuite
 			if (app != null)
 				Subscribe(app, new HostEventSink());
 			proxy = (LVAppFormProxy)Retry("the form proxy", () => factory.CreateInstance(typeof(IWindowsFormProxy), null));
+			if (proxy != null && networkGiven)
+				Run("network " + network);          // the host tells the instrument the mains it chose
 			Say(proxy == null ? "no form proxy: commands will fail" : "ready; " + Commands);
 
 			string cmd;
@@ -195,10 +204,34 @@ namespace LVDacEmsSuite
 			{
 				instrument.WaitForExit();
 				Say("TallaRel exited with code " + instrument.ExitCode);
-				Environment.Exit(instrument.ExitCode);
+				Exit(instrument.ExitCode);
 			});
 			watcher.IsBackground = true;
 			watcher.Start();
+		}
+
+		/// <summary>
+		/// Ends the program. The channels are closed first: under Mono, Environment.Exit can hang
+		/// on a remoting thread blocked in accept (and if it still does, the process ends itself).
+		/// </summary>
+		private static void Exit(int code)
+		{
+			if (AcqServer.Current != null)
+				AcqServer.Current.Stop();
+			foreach (IChannel ch in ChannelServices.RegisteredChannels)
+			{
+				try
+				{
+					ChannelServices.UnregisterChannel(ch);
+				}
+				catch (Exception)
+				{
+				}
+			}
+			Thread killer = new Thread(() => { Thread.Sleep(5000); Process.GetCurrentProcess().Kill(); });
+			killer.IsBackground = true;
+			killer.Start();
+			Environment.Exit(code);
 		}
 
 		/// <summary>Calls until it answers non-null (or 60 s pass, or the instrument exits).</summary>
@@ -236,7 +269,9 @@ namespace LVDacEmsSuite
 					EventInfo ev = t.GetEvent(events[i, 0]);
 					if (ev == null)
 						throw new MissingMemberException(t.FullName, events[i, 0]);
-					ev.AddEventHandler(app, Delegate.CreateDelegate(ev.EventHandlerType, sink, events[i, 1]));
+					// MethodInfo.Invoke rather than EventInfo.AddEventHandler: Mono's AddEventHandler calls
+					// the add method directly, bypassing the remoting proxy.
+					ev.GetAddMethod().Invoke(app, new object[] { Delegate.CreateDelegate(ev.EventHandlerType, sink, events[i, 1]) });
 					Say("subscribed to " + events[i, 0]);
 				}
 				catch (Exception ex)
