@@ -2119,6 +2119,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 					case "View.Interrupt" :
 						this.timer.Stop();
 						this.newSettings.InterruptAcq();
+						this.tsBtnRefresh.Checked = false;
 						this.tsBtnContinuousRefresh.Checked = false;
 						this.continuousRefreshMenuItem.Checked = false;
 						this.interruptMenuItem.Enabled = false;

@@ -105,18 +105,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 			}
 		}
 
-		protected override void OnLayout(LayoutEventArgs e)
-		{
-			base.OnLayout(e);
-			System.Console.Error.WriteLine("DBG dp " + Bounds + " client " + ClientSize);
-			foreach (Control c in Controls)
-			{
-				System.Console.Error.WriteLine("DBG  " + c.GetType().Name + " " + c.Bounds + " client " + c.ClientSize + " vis " + c.Visible);
-				foreach (Control k in c.Controls)
-					if (k.Width > 300) System.Console.Error.WriteLine("DBG    " + k.GetType().Name + " " + k.Bounds + " anchor " + k.Anchor);
-			}
-		}
-
 		private void OnContentVisibleChanged(object sender, System.EventArgs e)
 		{
 			DockContent content = (DockContent)sender;

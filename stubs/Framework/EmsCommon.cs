@@ -167,7 +167,8 @@ namespace RaltaLia.LVDacEms.LVEmsCommon
 
 		/// <summary>
 		/// Frequency from the rising crossings of the mean, over the time from the first to the
-		/// last crossing; samplingRate is in samples per second. 0 with fewer than two crossings.
+		/// last crossing; samplingRate is the time between two points in seconds, as the callers
+		/// give it. 0 with fewer than two crossings.
 		/// </summary>
 		public double CalculFrequency(double samplingRate)
 		{
@@ -185,7 +186,7 @@ namespace RaltaLia.LVDacEms.LVEmsCommon
 			}
 			if (crossings < 2 || samplingRate <= 0)
 				return 0;
-			return (crossings - 1) * samplingRate / (last - first);
+			return (crossings - 1) / ((last - first) * samplingRate);
 		}
 	}
 
