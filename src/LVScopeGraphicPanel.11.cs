@@ -117,7 +117,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     {
                         multiplierForFrequency = 1000000;
                     }
-                    else if (frequencies[nbrChannels - 1] > 1000)
+                    else if (frequencies[i] > 1000)
                     {
                         // Stays at 1 when no displayed frequency passes either threshold.
                         multiplierForFrequency = 1000;

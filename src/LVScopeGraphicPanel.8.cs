@@ -740,14 +740,14 @@ namespace RaltaLia.LVDacEms.TallaRel
             // starts at index 2.
             for (Int32 j = 2; j < nbrChannels; j++)
             {
-                // The colour is found by arithmetic on the Setting enum. This requires the
-                // Ch3..Ch8 colour settings of each group to have consecutive values: j = 2 selects
-                // Ch3 and j = 7 selects Ch8.
-                this.graphicPosTraceM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.graphicPosTraceM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                // The colour is found by arithmetic on the Setting enum: the last acquisition
+                // colours of Ch3..Ch8 run upwards and the memory colours downwards, so j = 2
+                // selects Ch3 and j = 7 selects Ch8.
+                this.graphicPosTraceM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color - j + 2].Value;
+                this.graphicPosTraceM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color - j + 2].Value;
                 this.posTraceCursor[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
-                this.posTraceCursorM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.posTraceCursorM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.posTraceCursorM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color - j + 2].Value;
+                this.posTraceCursorM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color - j + 2].Value;
                 for (Int32 i = 15; i >= 0; i--)
                 {
                     this.CurveCh(j)[i].DotRadius = 1;
@@ -767,8 +767,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveM1Ch[j].DoDraw = false;
                 this.curveM1Ch[j].HorizontalAxis = this.curveHM1Axis;
                 this.curveM1Ch[j].VerticalAxis = this.curveVM1Axis[j];
-                this.curveM1Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
-                this.curveM1Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color + j - 2].Value;
+                this.curveM1Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color - j + 2].Value;
+                this.curveM1Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color - j + 2].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM1Ch[j], RaltaLia.Windows.Forms.Orientation.Undefined);
 
                 this.curveM2Ch[j].DotRadius = 1;
@@ -777,8 +777,8 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.curveM2Ch[j].DoDraw = false;
                 this.curveM2Ch[j].HorizontalAxis = this.curveHM2Axis;
                 this.curveM2Ch[j].VerticalAxis = this.curveVM2Axis[j];
-                this.curveM2Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
-                this.curveM2Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color + j - 2].Value;
+                this.curveM2Ch[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color - j + 2].Value;
+                this.curveM2Ch[j].DotColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color - j + 2].Value;
                 graphicPanel.AddDrawableToPanel(this.curveM2Ch[j], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // These calls run last because they read and toggle the drawables created above.

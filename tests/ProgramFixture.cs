@@ -106,6 +106,44 @@ namespace TallaRel.Tests
 			return null;
 		}
 
+		/// <summary>
+		/// Presses the left button at (x, y) of an area ("Center", "West", "East", "South") of a
+		/// plotting panel, drags to (toX, toY) and releases, through the panel's own mouse handling.
+		/// </summary>
+		public void Drag(Control panel, string area, int x, int y, int toX, int toY)
+		{
+			Ui(() =>
+			{
+				System.Drawing.Rectangle r = AreaBounds(panel, area);
+				Mouse(panel, "OnMouseDown", r.X + x, r.Y + y);
+				Mouse(panel, "OnMouseMove", r.X + toX, r.Y + toY);
+				Mouse(panel, "OnMouseUp", r.X + toX, r.Y + toY);
+			});
+		}
+
+		public System.Drawing.Rectangle AreaBounds(Control panel, string area)
+		{
+			MethodInfo bounds = panel.GetType().GetMethod("AreaBounds", BindingFlags.NonPublic | BindingFlags.Instance);
+			return (System.Drawing.Rectangle)bounds.Invoke(panel, new[] { Enum.Parse(bounds.GetParameters()[0].ParameterType, area) });
+		}
+
+		private static void Mouse(Control panel, string method, int x, int y)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		/// <summary>An area point where the marker answers IsTargeted.</summary>
+		public System.Drawing.Point Target(LVGraphicLinTriangleCursor marker, Control panel, string area)
+		{
+			System.Drawing.Size size = Ui(() => AreaBounds(panel, area).Size);
+			for (int x = 0; x < size.Width; x++)
+				for (int y = 0; y < size.Height; y++)
+					if (marker.IsTargeted(x, y))
+						return new System.Drawing.Point(x, y);
+			throw new InvalidOperationException("marker not found");
+		}
+
 		/// <summary>A private field of the form (its controls).</summary>
 		public T Field<T>(object owner, string name)
 		{

@@ -43,6 +43,12 @@ namespace WeifenLuo.WinFormsUI.Docking
 			}
 
 			Size size = content.ClientSize;
+			// A docked content is sized by its dock, not by its font: no scaling at load (under Mono the
+			// fonts differ from the designer's and would stretch the anchored children past the content).
+#pragma warning disable 618
+			content.AutoScale = false;
+#pragma warning restore 618
+			content.AutoScaleMode = AutoScaleMode.None;
 			content.TopLevel = false;
 			content.FormBorderStyle = FormBorderStyle.None;
 			Controls.Add(content);
