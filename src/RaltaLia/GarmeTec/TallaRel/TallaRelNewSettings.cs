@@ -2873,20 +2873,12 @@ namespace RaltaLia.LVDacEms.TallaRel
                         daiController.SetScopeFiltration((LVEc.LVEmsScope.OnOffEnumFullText)this["Filtration"].Value == LVEc.LVEmsScope.OnOffEnumFullText.ON);
                         break;
 
+                    // A change of TimeBase, XYSampling or mode sends the window of the current mode,
+                    // because the two modes apply different formulas to the value. Y-t: the time base
+                    // value times 20, over 1E6 (5000 gives 0.1 s). XY: the XY sampling value is
+                    // already the full window (100000 gives 0.1 s).
                     case "TimeBase":
-                        // Y-t window in seconds: the time base value times 20, over 1E6. For
-                        // example, 5000 gives 0.1 s.
-                        daiController.SetTimeBase((float)basetime * 20 / 1E6f);
-
-                        break;
-                    case "XYSampling":                        
-
-                        // The XY sampling value is already the full window: 100000 gives 0.1 s.
-                        daiController.SetTimeBase((float)basetime / 1E6f);
-                        break;
-
-                    // Switching mode re-sends the time base, because the two modes apply different
-                    // formulas to the value.
+                    case "XYSampling":
                     case "XYMode":
                         // on est en X-Y mode et on veut revenir en Y-t mode
                         if ((LVEc.LVEmsScope.OnOffEnumFullText)this["XYMode"].Value == LVEc.LVEmsScope.OnOffEnumFullText.OFF)
