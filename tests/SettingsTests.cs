@@ -176,5 +176,13 @@ namespace TallaRel.Tests
 				return item;
 			return item.GridItems.Cast<GridItem>().Select(g => Find(g, name)).FirstOrDefault(g => g != null);
 		}
+
+		[Fact]
+		public void TrigDelaySetAsTheMarkerDragSetsItReachesTheModule()
+		{
+			int delay = module.TrigDelay + 1000;
+			p.Ui(() => p.Form.NewSettings["TrigDelay"].Value = delay);
+			Assert.Equal(delay, module.TrigDelay);
+		}
 	}
 }

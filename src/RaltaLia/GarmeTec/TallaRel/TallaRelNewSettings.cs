@@ -308,6 +308,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this["TrigSourceExt"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
             this["TrigLevel"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
             this["TrigSlope"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
+            this["TrigDelay"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
 
             this["CursorDataCh1"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
             this["CursorDataCh2"].SettingsChanged += new SettingsHandler(OnSettingsChanged);
