@@ -184,5 +184,49 @@ namespace TallaRel.Tests
 			p.Ui(() => p.Form.NewSettings["TrigDelay"].Value = delay);
 			Assert.Equal(delay, module.TrigDelay);
 		}
+
+		[Fact]
+		public void ColorSettingsFormRecoloursTheScreenAtOnce()
+		{
+			p.Ui(() =>
+			{
+				for (int ch = 1; ch <= 8; ch++)
+					p.Form.NewSettings["Ch" + ch + "Input"].Value = (LVEmsScope.Input)ch;
+			});
+			Sweep(0);
+			p.Ui(() => p.Form.ColorSettingsForm.Hide());
+			View("View.ColorSettings");
+			Assert.True(p.Ui(() => p.Form.ColorSettingsForm.Visible));
+			p.Ui(() =>
+			{
+				object bag = p.Field<PropertyGrid>(p.Form.ColorSettingsForm, "propertyGrid").SelectedObject;
+				// Background, axis, grid, cursors 1-2 (their titles), channels 1-8.
+				int[] shown = { 23, 21, 22, 20, 19, 18, 17, 24, 25, 26, 27, 28, 29 };
+				foreach (int id in shown)
+				{
+					Color c = Color.FromArgb(255, 7, 8 * id, 255 - id);
+					PropertyDescriptor pd = TypeDescriptor.GetProperties(bag)["Setting" + id];
+					pd.SetValue(bag, pd.Converter.ConvertFromInvariantString(pd.Converter.ConvertToInvariantString(c)));
+					Assert.True(Pixels(p.Form.ScopeGraphicPanel, c) > 0, pd.DisplayName);
+				}
+			});
+		}
+
+		/// <summary>Pixels of that colour that the control and its visible children paint.</summary>
+		private static int Pixels(Control control, Color color)
+		{
+			int n = control.Controls.Cast<Control>().Where(c => c.Visible).Sum(c => Pixels(c, color));
+			if (control.Width == 0 || control.Height == 0)
+				return n;
+			using (Bitmap b = new Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(b, new Rectangle(Point.Empty, control.Size));
+				for (int x = 0; x < b.Width; x++)
+					for (int y = 0; y < b.Height; y++)
+						if (b.GetPixel(x, y).ToArgb() == color.ToArgb())
+							n++;
+				return n;
+			}
+		}
 	}
 }
