@@ -24,8 +24,8 @@ namespace RaltaLia.LVDacEms.TallaRel
         #region Constructor
         public TallaRelColorSettingsForm()
         {
-            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             InitializeComponent();
+            LVLanguage.LanguagePropertyProviderHashtable.Add(this, mLanguagePropertyProvider);
             // The panel takes its language from the UI culture of the thread that creates it.
             this.SetLanguage(Thread.CurrentThread.CurrentUICulture.Name);
         }

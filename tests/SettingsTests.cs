@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LVDacEmsSuite;
+using RaltaLia.Localization;
 using RaltaLia.LVDacEms.LVEmsCommon;
 using RaltaLia.LVDacEms.TallaRel;
 using RaltaLia.Windows.Forms;
@@ -227,6 +228,13 @@ namespace TallaRel.Tests
 							n++;
 				return n;
 			}
+		}
+
+		[Fact]
+		public void ColorSettingsFormRegistersItsOwnLanguageProvider()
+		{
+			TallaRelColorSettingsForm form = p.Form.ColorSettingsForm;
+			Assert.Same(p.Field<LVLanguagePropertyProvider>(form, "mLanguagePropertyProvider"), LVLanguage.LanguagePropertyProviderHashtable[form]);
 		}
 	}
 }
