@@ -33,6 +33,7 @@ namespace TallaRel.Tests
 				s["TrigSource"].Value = TallaRelNewSettings.SourceEnum.Ch1;
 				s["TrigLevel"].Value = 0f;
 				s["TrigSlope"].Value = TallaRelNewSettings.SlopeEnum.Rising;
+				s["TrigDelay"].Value = 0;
 			});
 		}
 

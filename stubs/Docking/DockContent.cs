@@ -89,8 +89,6 @@ namespace WeifenLuo.WinFormsUI.Docking
 				this.dockState = dockState;
 				dockPanel.Place(this, dockState);
 			}
-			if (dockState == DockState.Float)
-				dockPanel.SetOwner(this);
 			Show();
 		}
 
