@@ -83,6 +83,9 @@ namespace LVDacEmsSuite
 		public int TrigDelay { get; private set; }
 		public int UnitsType { get; private set; }       // given with the last start
 
+		/// <summary>While not NoError, SetStartScopeAcq answers it and starts nothing (an input taken by another function).</summary>
+		public LVEmsGlobal.ErrorType StartError { get; set; }
+
 		public int StartCount { get; private set; }
 		public int DeliveredCount { get; private set; }
 		public int InterruptCount { get; private set; }
@@ -203,8 +206,8 @@ namespace LVDacEmsSuite
 			lock (sync)
 			{
 				UnitsType = unitsType;
-				if (!start)
-					return LVEmsGlobal.ErrorType.NoError;
+				if (!start || StartError != LVEmsGlobal.ErrorType.NoError)
+					return StartError;
 				StartCount++;
 				float[][] data = Compute(StartTime());
 				pending = data;
