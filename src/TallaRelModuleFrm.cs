@@ -2725,7 +2725,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 					break;
 
 				case LVEmsGlobal.ErrorType.ErrorStatComI4 : // 4.5.8.3
-					MessageBox.Show(Translation.ErrorStatComI2, Translation.LKEY_205);
+					MessageBox.Show(Translation.ErrorStatComI4, Translation.LKEY_205);
 					break;
 
 				case LVEmsGlobal.ErrorType.ErrorSvcE4 : // 4.5.15

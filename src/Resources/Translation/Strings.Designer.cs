@@ -1404,6 +1404,15 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The oscilloscope cannot start: input I4 is used by the STATCOM function..
+        /// </summary>
+        public static string ErrorStatComI4 {
+            get {
+                return ResourceManager.GetString("ErrorStatComI4", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The oscilloscope cannot start: input E3 is used by the SVC function..
         /// </summary>
         public static string ErrorSvcE3 {
