@@ -3126,7 +3126,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				for(int x=0;x<=7;x+=1)
 				{
-					if (channelsInputs[y] != 0)
+					if (channelsInputs[x] != 0)
 					{
 						switch (y)
 						{

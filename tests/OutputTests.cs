@@ -57,6 +57,50 @@ namespace TallaRel.Tests
 			finally { p.Ui(() => timer.Dispose()); }
 		}
 
+		private static T Find<T>(Form dialog, string text) where T : Control
+		{
+			Func<Control, IEnumerable<Control>> all = null;
+			all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+			return all(dialog).OfType<T>().First(c => c.Text == text);
+		}
+
+		private string[] Export()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "tallarel-export-" + Guid.NewGuid().ToString("N") + ".txt");
+			ClickAnswering("File.ExportData", d =>
+			{
+				Find<ComboBox>(d, p.Form.Text + ".txt").Text = file;
+				Find<Button>(d, "Save").PerformClick();
+			});
+			string[] lines = File.ReadAllLines(file);
+			File.Delete(file);
+			return lines;
+		}
+
+		private static string[] Cells(string line)
+		{
+			return line.Split('\t').Where(c => c.Length > 0).ToArray();
+		}
+
+		[Fact]
+		public void ExportWritesTheChannelsTheirUnitsAndTheTraceValues()
+		{
+			string[] lines = Export();
+			Assert.Equal(new[] { "Ch1", "Ch2" }, Cells(lines[4]));
+			Assert.Equal(new[] { Strings.LKEY_130, "E1", "E2" }, Cells(lines[5]));
+			Assert.Equal(new[] { Strings.LKEY_200, Strings.LKEY_545, Strings.LKEY_545 }, Cells(lines[6]));
+			int offset = p.Form.ScopeGraphicPanel.OffsetTrig;
+			int points = p.Form.ScopeGraphicPanel.NbrDisplayedPoints;
+			Assert.Equal(7 + points + 1, lines.Length);
+			for (int row = 0; row <= points; row += 50)
+			{
+				string[] cells = Cells(lines[7 + row]);
+				Assert.InRange(double.Parse(cells[0]) - row * 5 * 10.0 / points, -0.0011, 0.0011);
+				for (int ch = 0; ch < 2; ch++)
+					Assert.InRange(double.Parse(cells[1 + ch]) - module.LastSamples[ch][offset + row], -0.051, 0.051);
+			}
+		}
+
 		[Fact]
 		public void AStartRefusedForInputI4ShowsTheI4Message()
 		{
