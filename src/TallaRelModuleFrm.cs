@@ -3163,33 +3163,33 @@ namespace RaltaLia.LVDacEms.TallaRel
 									}
 								}
 								// The unit label comes from the scale index band: 0 writes "()",
-								// and each later range up to 79 maps to a fixed label. An index of
-								// 79 or more adds no cell to this row.
+								// and each later range up to 79 maps to a fixed label. An index
+								// above 79 adds no cell to this row.
 								if ((int)channelsScales[x] == 0)
 								{
 									tempContent.Add("()");
 								}
-								else if ((int)channelsScales[x] < 12)
+								else if ((int)channelsScales[x] <= 12)
 								{
 									tempContent.Add(Translation.LKEY_545);
 								}
-								else if ((int)channelsScales[x] < 20)
+								else if ((int)channelsScales[x] <= 20)
 								{
 									tempContent.Add(Translation.LKEY_546);
 								}
-								else if ((int)channelsScales[x] < 27)
+								else if ((int)channelsScales[x] <= 27)
 								{
 									tempContent.Add(Translation.LKEY_547);
 								}
-								else if ((int)channelsScales[x] < 42)
+								else if ((int)channelsScales[x] <= 42)
 								{
 									tempContent.Add(Translation.LKEY_549);
 								}
-								else if ((int)channelsScales[x] < 58)
+								else if ((int)channelsScales[x] <= 58)
 								{
 									tempContent.Add(Translation.LKEY_551);
 								}
-								else if ((int)channelsScales[x] < 79)
+								else if ((int)channelsScales[x] <= 79)
 								{
 									tempContent.Add(Translation.LKEY_546);
 								}

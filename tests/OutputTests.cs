@@ -102,6 +102,24 @@ namespace TallaRel.Tests
 		}
 
 		[Fact]
+		public void ExportUnitsKeepTheLastScaleOfEachBand()
+		{
+			TallaRelNewSettings.ScaleVert[] last = { TallaRelNewSettings.ScaleVert._500_V, TallaRelNewSettings.ScaleVert._10000_mA,
+				TallaRelNewSettings.ScaleVert._500_W, TallaRelNewSettings.ScaleVert._10000_mNm,
+				TallaRelNewSettings.ScaleVert._5000_rmin, TallaRelNewSettings.ScaleVert._200_deg };
+			p.Ui(() =>
+			{
+				for (int i = 0; i < last.Length; i++)
+				{
+					p.Form.NewSettings["Ch" + (i + 1) + "Input"].Value = LVEmsScope.Input.E1 + i;
+					p.Form.NewSettings["Ch" + (i + 1) + "Scale"].Value = last[i];
+				}
+			});
+			Assert.Equal(new[] { Strings.LKEY_200, Strings.LKEY_545, Strings.LKEY_546, Strings.LKEY_547, Strings.LKEY_549,
+				Strings.LKEY_551, Strings.LKEY_546 }, Cells(Export()[6]));
+		}
+
+		[Fact]
 		public void AStartRefusedForInputI4ShowsTheI4Message()
 		{
 			string shown = null;
