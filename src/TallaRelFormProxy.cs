@@ -25,11 +25,15 @@ namespace RaltaLia.LVDacEms.TallaRel
         #region LVAppFormProxy Overrides
 
         /// <summary>
-        /// The form is detached from its parent before it is closed. This call is not marshalled
-        /// and runs on the caller's thread.
+        /// The form is detached from its parent before it is closed, on the form's thread.
         /// </summary>
         public override void Close()
         {
+            if (mInstrumentMainForm.InvokeRequired)
+            {
+                mInstrumentMainForm.Invoke(new MethodInvoker(Close));
+                return;
+            }
             (mInstrumentMainForm as TallaRelModuleFrm).releaseParent();
             mInstrumentMainForm.Close();
         }

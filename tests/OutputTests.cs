@@ -131,5 +131,36 @@ namespace TallaRel.Tests
 			finally { module.StartError = LVEmsGlobal.ErrorType.NoError; }
 			Assert.Equal(Strings.ErrorStatComI4, shown);
 		}
+
+		/// <summary>The host's close, from the README's command in its own process (the program here must stay open).</summary>
+		[Fact]
+		public void HostCloseSavesTheStateRaisesClosingThenReturnsAndTheProgramEnds()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "tallarel-close-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string suite = Path.Combine(Path.GetDirectoryName(typeof(AcqServer).Assembly.Location), "LVDacEmsSuite.exe");
+			ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + suite + "\" --port " + ProgramFixture.FreePort() + " --instrport " + ProgramFixture.FreePort());
+			si.UseShellExecute = false;
+			si.RedirectStandardInput = si.RedirectStandardOutput = true;
+			si.WorkingDirectory = dir;
+			List<string> lines = new List<string>();
+			using (Process host = Process.Start(si))
+			{
+				host.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+				host.BeginOutputReadLine();
+				Func<string, int> at = start => { lock (lines) return lines.FindIndex(l => l.StartsWith(start)); };
+				Assert.True(ProgramFixture.WaitFor(() => at("module 0: SetScopeTrigDelay") >= 0, 60000));
+				host.StandardInput.WriteLine("close");
+				bool ended = host.WaitForExit(30000);
+				if (!ended)
+					host.Kill();
+				Assert.True(ended);
+				Directory.Delete(dir, true);
+				int[] order = new[] { "module 0: InterruptScopeAcq", "event SavingState: " + typeof(TallaRelSerializable).FullName,
+					"event Closing: instance 0", "close sent", "TallaRel exited with code 0" }.Select(at).ToArray();
+				Assert.DoesNotContain(-1, order);
+				Assert.Equal(order.OrderBy(i => i), order);
+			}
+		}
 	}
 }
