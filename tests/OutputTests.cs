@@ -64,6 +64,68 @@ namespace TallaRel.Tests
 			return all(dialog).OfType<T>().First(c => c.Text == text);
 		}
 
+		/// <summary>One landscape page rendered by the document's own PrintPage handler, as the preview and the printer get it.</summary>
+		private Bitmap Page(PrintDocument doc, out bool more)
+		{
+			Bitmap page = new Bitmap(1100, 850);
+			bool hasMore = false;
+			p.Ui(() =>
+			{
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(0, 0, 1100, 850), new Rectangle(0, 0, 1100, 850), doc.DefaultPageSettings);
+					typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
+					hasMore = e.HasMorePages;
+				}
+			});
+			more = hasMore;
+			return page;
+		}
+
+		private static int Ink(Bitmap page, Rectangle r)
+		{
+			int n = 0;
+			for (int y = r.Top; y < r.Bottom; y++)
+				for (int x = r.Left; x < r.Right; x++)
+					if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+						n++;
+			return n;
+		}
+
+		[Fact]
+		public void PrintSendsTheDocumentWhosePagesShowTheTracesThenTheReadoutTable()
+		{
+			PrintDocument doc = p.Field<PrintDocument>(p.Form, "printDocument");
+			int sent = 0;
+			PrintEventHandler count = delegate { sent++; };
+			PrintController controller = doc.PrintController;
+			doc.PrintController = new PreviewPrintController();   // never on paper, should a printer exist
+			doc.BeginPrint += count;
+			// No printer here: PrintDocument.Print begins, then stops on InvalidPrinterException.
+			ClickAnswering("File.Print", d => Find<Button>(d, "OK").PerformClick());
+			doc.BeginPrint -= count;
+			doc.PrintController = controller;
+			Assert.Equal(1, sent);
+
+			bool more;
+			Bitmap graph = Page(doc, out more);
+			Assert.True(more);
+			Bitmap table = Page(doc, out more);
+			Assert.False(more);
+			int[] rules = Enumerable.Range(0, 850).Where(y => Ink(table, new Rectangle(0, y, 1100, 1)) > 600).ToArray();
+			Assert.Equal(10, rules.Length);
+			// RMS, average and frequency cells (from x 100 + 4 * 90): Ch1 shows its values, Ch3 only "?" and 0.00.
+			Func<int, int> values = row => Ink(table, new Rectangle(460, rules[row] + 1, 270, 32));
+			Assert.True(values(1) > values(3) * 1.5);
+			p.Ui(() => p.Form.ScopeGraphicPanel.ClearActiveData());
+			Bitmap grid = Page(doc, out more);
+			Page(doc, out more);
+			// Two traces across the graph, at least a dot per column each.
+			Rectangle page = new Rectangle(0, 0, 1100, 850);
+			Assert.True(Ink(graph, page) - Ink(grid, page) > 2 * 800);
+		}
+
 		private string[] Export()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "tallarel-export-" + Guid.NewGuid().ToString("N") + ".txt");
@@ -130,6 +192,26 @@ namespace TallaRel.Tests
 			}
 			finally { module.StartError = LVEmsGlobal.ErrorType.NoError; }
 			Assert.Equal(Strings.ErrorStatComI4, shown);
+		}
+
+		[Fact]
+		public void HelpContentsOpensTheHelpFileInTheHelpViewer()
+		{
+			string log = Path.GetTempFileName(), viewer = log + ".sh";
+			File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + log + "\n");
+			Process.Start("chmod", "+x " + viewer).WaitForExit();
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+			try
+			{
+				p.Click("Help.Contents");
+				Assert.True(ProgramFixture.WaitFor(() => File.ReadAllText(log).Trim() == "LVDacEmsScope0.chm"));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+				File.Delete(log);
+				File.Delete(viewer);
+			}
 		}
 
 		/// <summary>The host's close, from the README's command in its own process (the program here must stay open).</summary>
