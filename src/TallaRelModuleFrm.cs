@@ -2725,7 +2725,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 					break;
 
 				case LVEmsGlobal.ErrorType.ErrorStatComI4 : // 4.5.8.3
-					MessageBox.Show(Translation.ErrorStatComI2, Translation.LKEY_205);
+					MessageBox.Show(Translation.ErrorStatComI4, Translation.LKEY_205);
 					break;
 
 				case LVEmsGlobal.ErrorType.ErrorSvcE4 : // 4.5.15
@@ -3126,7 +3126,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				for(int x=0;x<=7;x+=1)
 				{
-					if (channelsInputs[y] != 0)
+					if (channelsInputs[x] != 0)
 					{
 						switch (y)
 						{
@@ -3163,33 +3163,33 @@ namespace RaltaLia.LVDacEms.TallaRel
 									}
 								}
 								// The unit label comes from the scale index band: 0 writes "()",
-								// and each later range up to 79 maps to a fixed label. An index of
-								// 79 or more adds no cell to this row.
+								// and each later range up to 79 maps to a fixed label. An index
+								// above 79 adds no cell to this row.
 								if ((int)channelsScales[x] == 0)
 								{
 									tempContent.Add("()");
 								}
-								else if ((int)channelsScales[x] < 12)
+								else if ((int)channelsScales[x] <= 12)
 								{
 									tempContent.Add(Translation.LKEY_545);
 								}
-								else if ((int)channelsScales[x] < 20)
+								else if ((int)channelsScales[x] <= 20)
 								{
 									tempContent.Add(Translation.LKEY_546);
 								}
-								else if ((int)channelsScales[x] < 27)
+								else if ((int)channelsScales[x] <= 27)
 								{
 									tempContent.Add(Translation.LKEY_547);
 								}
-								else if ((int)channelsScales[x] < 42)
+								else if ((int)channelsScales[x] <= 42)
 								{
 									tempContent.Add(Translation.LKEY_549);
 								}
-								else if ((int)channelsScales[x] < 58)
+								else if ((int)channelsScales[x] <= 58)
 								{
 									tempContent.Add(Translation.LKEY_551);
 								}
-								else if ((int)channelsScales[x] < 79)
+								else if ((int)channelsScales[x] <= 79)
 								{
 									tempContent.Add(Translation.LKEY_546);
 								}

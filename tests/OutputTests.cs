@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LVDacEmsSuite;
+using RaltaLia.LVDacEms.LVEmsCommon;
+using RaltaLia.LVDacEms.TallaRel;
+using Xunit;
+using Strings = RaltaLia.LVDacEms.TallaRel.Resources.Translation.Strings;
+
+namespace TallaRel.Tests
+{
+	/// <summary>Print, export, help and close, after one refresh with channels 1 and 2 on.</summary>
+	[Collection("program")]
+	public class OutputTests
+	{
+		private readonly ProgramFixture p;
+		private readonly ScopeModule module;
+
+		public OutputTests(ProgramFixture p)
+		{
+			this.p = p;
+			module = p.Server.Module(0);
+			p.Ui(() =>
+			{
+				p.Click("View.Interrupt");
+				for (int ch = 1; ch <= 8; ch++)
+					p.Form.NewSettings["Ch" + ch + "Input"].Value = ch <= 2 ? LVEmsScope.Input.E1 + ch - 1 : LVEmsScope.Input.OFF;
+				p.Form.NewSettings["Ch1Scale"].Value = p.Form.NewSettings["Ch2Scale"].Value = TallaRelNewSettings.ScaleVert._50_V;
+				p.Form.NewSettings["TimeBase"].Value = 5000;
+			});
+			int delivered = module.DeliveredCount;
+			p.Click("View.Refresh");
+			Assert.True(ProgramFixture.WaitFor(() => module.DeliveredCount > delivered
+				&& !p.Ui(() => p.Field<ToolStripButton>(p.Form, "tsBtnRefresh").Checked)));
+		}
+
+		/// <summary>Clicks the menu item and lets answer close the modal dialog it opens.</summary>
+		private void ClickAnswering(string id, Action<Form> answer)
+		{
+			Timer timer = p.Ui(() => new Timer { Interval = 50 });
+			timer.Tick += delegate
+			{
+				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+				if (dialog == null)
+					return;
+				timer.Stop();
+				answer(dialog);
+			};
+			p.Ui(() => timer.Start());
+			try { p.Click(id); }
+			finally { p.Ui(() => timer.Dispose()); }
+		}
+
+		private static T Find<T>(Form dialog, string text) where T : Control
+		{
+			Func<Control, IEnumerable<Control>> all = null;
+			all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+			return all(dialog).OfType<T>().First(c => c.Text == text);
+		}
+
+		/// <summary>One landscape page rendered by the document's own PrintPage handler, as the preview and the printer get it.</summary>
+		private Bitmap Page(PrintDocument doc, out bool more)
+		{
+			Bitmap page = new Bitmap(1100, 850);
+			bool hasMore = false;
+			p.Ui(() =>
+			{
+				using (Graphics g = Graphics.FromImage(page))
+				{
+					g.Clear(Color.White);
+					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(0, 0, 1100, 850), new Rectangle(0, 0, 1100, 850), doc.DefaultPageSettings);
+					typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
+					hasMore = e.HasMorePages;
+				}
+			});
+			more = hasMore;
+			return page;
+		}
+
+		private static int Ink(Bitmap page, Rectangle r)
+		{
+			int n = 0;
+			for (int y = r.Top; y < r.Bottom; y++)
+				for (int x = r.Left; x < r.Right; x++)
+					if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+						n++;
+			return n;
+		}
+
+		[Fact]
+		public void PrintSendsTheDocumentWhosePagesShowTheTracesThenTheReadoutTable()
+		{
+			PrintDocument doc = p.Field<PrintDocument>(p.Form, "printDocument");
+			int sent = 0;
+			PrintEventHandler count = delegate { sent++; };
+			PrintController controller = doc.PrintController;
+			doc.PrintController = new PreviewPrintController();   // never on paper, should a printer exist
+			doc.BeginPrint += count;
+			// No printer here: PrintDocument.Print begins, then stops on InvalidPrinterException.
+			ClickAnswering("File.Print", d => Find<Button>(d, "OK").PerformClick());
+			doc.BeginPrint -= count;
+			doc.PrintController = controller;
+			Assert.Equal(1, sent);
+
+			bool more;
+			Bitmap graph = Page(doc, out more);
+			Assert.True(more);
+			Bitmap table = Page(doc, out more);
+			Assert.False(more);
+			int[] rules = Enumerable.Range(0, 850).Where(y => Ink(table, new Rectangle(0, y, 1100, 1)) > 600).ToArray();
+			Assert.Equal(10, rules.Length);
+			// RMS, average and frequency cells (from x 100 + 4 * 90): Ch1 shows its values, Ch3 only "?" and 0.00.
+			Func<int, int> values = row => Ink(table, new Rectangle(460, rules[row] + 1, 270, 32));
+			Assert.True(values(1) > values(3) * 1.5);
+			p.Ui(() => p.Form.ScopeGraphicPanel.ClearActiveData());
+			Bitmap grid = Page(doc, out more);
+			Page(doc, out more);
+			// Two traces across the graph, at least a dot per column each.
+			Rectangle page = new Rectangle(0, 0, 1100, 850);
+			Assert.True(Ink(graph, page) - Ink(grid, page) > 2 * 800);
+		}
+
+		private string[] Export()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "tallarel-export-" + Guid.NewGuid().ToString("N") + ".txt");
+			ClickAnswering("File.ExportData", d =>
+			{
+				Find<ComboBox>(d, p.Form.Text + ".txt").Text = file;
+				Find<Button>(d, "Save").PerformClick();
+			});
+			string[] lines = File.ReadAllLines(file);
+			File.Delete(file);
+			return lines;
+		}
+
+		private static string[] Cells(string line)
+		{
+			return line.Split('\t').Where(c => c.Length > 0).ToArray();
+		}
+
+		[Fact]
+		public void ExportWritesTheChannelsTheirUnitsAndTheTraceValues()
+		{
+			string[] lines = Export();
+			Assert.Equal(new[] { "Ch1", "Ch2" }, Cells(lines[4]));
+			Assert.Equal(new[] { Strings.LKEY_130, "E1", "E2" }, Cells(lines[5]));
+			Assert.Equal(new[] { Strings.LKEY_200, Strings.LKEY_545, Strings.LKEY_545 }, Cells(lines[6]));
+			int offset = p.Form.ScopeGraphicPanel.OffsetTrig;
+			int points = p.Form.ScopeGraphicPanel.NbrDisplayedPoints;
+			Assert.Equal(7 + points + 1, lines.Length);
+			for (int row = 0; row <= points; row += 50)
+			{
+				string[] cells = Cells(lines[7 + row]);
+				Assert.InRange(double.Parse(cells[0]) - row * 5 * 10.0 / points, -0.0011, 0.0011);
+				for (int ch = 0; ch < 2; ch++)
+					Assert.InRange(double.Parse(cells[1 + ch]) - module.LastSamples[ch][offset + row], -0.051, 0.051);
+			}
+		}
+
+		[Fact]
+		public void ExportUnitsKeepTheLastScaleOfEachBand()
+		{
+			TallaRelNewSettings.ScaleVert[] last = { TallaRelNewSettings.ScaleVert._500_V, TallaRelNewSettings.ScaleVert._10000_mA,
+				TallaRelNewSettings.ScaleVert._500_W, TallaRelNewSettings.ScaleVert._10000_mNm,
+				TallaRelNewSettings.ScaleVert._5000_rmin, TallaRelNewSettings.ScaleVert._200_deg };
+			p.Ui(() =>
+			{
+				for (int i = 0; i < last.Length; i++)
+				{
+					p.Form.NewSettings["Ch" + (i + 1) + "Input"].Value = LVEmsScope.Input.E1 + i;
+					p.Form.NewSettings["Ch" + (i + 1) + "Scale"].Value = last[i];
+				}
+			});
+			Assert.Equal(new[] { Strings.LKEY_200, Strings.LKEY_545, Strings.LKEY_546, Strings.LKEY_547, Strings.LKEY_549,
+				Strings.LKEY_551, Strings.LKEY_546 }, Cells(Export()[6]));
+		}
+
+		[Fact]
+		public void AStartRefusedForInputI4ShowsTheI4Message()
+		{
+			string shown = null;
+			module.StartError = LVEmsGlobal.ErrorType.ErrorStatComI4;
+			try
+			{
+				ClickAnswering("View.Refresh", d => { shown = p.Field<string>(d, "msgbox_text"); d.Close(); });
+			}
+			finally { module.StartError = LVEmsGlobal.ErrorType.NoError; }
+			Assert.Equal(Strings.ErrorStatComI4, shown);
+		}
+
+		[Fact]
+		public void HelpContentsOpensTheHelpFileInTheHelpViewer()
+		{
+			string log = Path.GetTempFileName(), viewer = log + ".sh";
+			File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + log + "\n");
+			Process.Start("chmod", "+x " + viewer).WaitForExit();
+			Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+			try
+			{
+				p.Click("Help.Contents");
+				Assert.True(ProgramFixture.WaitFor(() => File.ReadAllText(log).Trim() == "LVDacEmsScope0.chm"));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+				File.Delete(log);
+				File.Delete(viewer);
+			}
+		}
+
+		/// <summary>The host's close, from the README's command in its own process (the program here must stay open).</summary>
+		[Fact]
+		public void HostCloseSavesTheStateRaisesClosingThenReturnsAndTheProgramEnds()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "tallarel-close-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string suite = Path.Combine(Path.GetDirectoryName(typeof(AcqServer).Assembly.Location), "LVDacEmsSuite.exe");
+			ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + suite + "\" --port " + ProgramFixture.FreePort() + " --instrport " + ProgramFixture.FreePort());
+			si.UseShellExecute = false;
+			si.RedirectStandardInput = si.RedirectStandardOutput = true;
+			si.WorkingDirectory = dir;
+			List<string> lines = new List<string>();
+			using (Process host = Process.Start(si))
+			{
+				host.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+				host.BeginOutputReadLine();
+				Func<string, int> at = start => { lock (lines) return lines.FindIndex(l => l.StartsWith(start)); };
+				Assert.True(ProgramFixture.WaitFor(() => at("module 0: SetScopeTrigDelay") >= 0, 60000));
+				host.StandardInput.WriteLine("close");
+				bool ended = host.WaitForExit(30000);
+				if (!ended)
+					host.Kill();
+				Assert.True(ended);
+				Directory.Delete(dir, true);
+				int[] order = new[] { "module 0: InterruptScopeAcq", "event SavingState: " + typeof(TallaRelSerializable).FullName,
+					"event Closing: instance 0", "close sent", "TallaRel exited with code 0" }.Select(at).ToArray();
+				Assert.DoesNotContain(-1, order);
+				Assert.Equal(order.OrderBy(i => i), order);
+			}
+		}
+	}
+}
