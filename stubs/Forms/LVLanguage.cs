@@ -82,12 +82,15 @@ namespace RaltaLia.Localization
 			}
 		}
 
-		/// <summary>Sets the UI culture of the current thread and re-translates every container.</summary>
+		/// <summary>
+		/// Sets the UI culture of the current thread and the default of every thread (a culture set
+		/// only inside a Control.Invoke is undone when the call returns), and re-translates every container.
+		/// </summary>
 		public static void SetLanguage(string language)
 		{
 			try
 			{
-				Thread.CurrentThread.CurrentUICulture = new CultureInfo(language);
+				Thread.CurrentThread.CurrentUICulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(language);
 			}
 			catch (ArgumentException)
 			{
