@@ -36,10 +36,14 @@ namespace RaltaLia.LVDacEms.LVEmsCommon
 			ac208V60Hz
 		}
 
+		/// <summary>
+		/// Connected is 0: the state an instrument holds until the host sends one, while its status
+		/// bar already says connected.
+		/// </summary>
 		public enum ConnectionState
 		{
-			Unconnected,
-			Connected
+			Connected,
+			Unconnected
 		}
 	}
 
