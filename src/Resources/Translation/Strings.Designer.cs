@@ -765,7 +765,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (kV).
+        ///   Looks up a localized string similar to (W).
         /// </summary>
         public static string LKEY_547 {
             get {
@@ -774,7 +774,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (W).
+        ///   Looks up a localized string similar to (hp).
         /// </summary>
         public static string LKEY_548 {
             get {
@@ -783,7 +783,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (A).
+        ///   Looks up a localized string similar to (N·m).
         /// </summary>
         public static string LKEY_549 {
             get {
@@ -792,7 +792,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (A).
+        ///   Looks up a localized string similar to (lbf·in).
         /// </summary>
         public static string LKEY_550 {
             get {
@@ -801,7 +801,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (V).
+        ///   Looks up a localized string similar to (r/min).
         /// </summary>
         public static string LKEY_551 {
             get {
@@ -810,7 +810,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (V).
+        ///   Looks up a localized string similar to (Hz).
         /// </summary>
         public static string LKEY_552 {
             get {
@@ -819,7 +819,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (A).
+        ///   Looks up a localized string similar to (%).
         /// </summary>
         public static string LKEY_553 {
             get {
@@ -828,7 +828,7 @@ namespace RaltaLia.LVDacEms.TallaRel.Resources.Translation {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to (A).
+        ///   Looks up a localized string similar to (°).
         /// </summary>
         public static string LKEY_554 {
             get {
