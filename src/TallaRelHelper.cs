@@ -144,17 +144,17 @@ namespace RaltaLia.LVDacEms.TallaRel
             if (scopeSerialize.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Horizontal ||
                 scopeSerialize.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both)
             {
-                // Horizontal and Both store the vertical cursor positions. Vertical and
-                // Both4Crosses store the horizontal ones. For any other cursor mode, Cursor1Pos
+                // Horizontal and Both store the horizontal cursor positions. Vertical and
+                // Both4Crosses store the vertical ones. For any other cursor mode, Cursor1Pos
                 // and Cursor2Pos keep whatever value scopeSerialize already held.
-                scopeSerialize.Cursor1Pos = panel.VerticalCursor1Pos;
-                scopeSerialize.Cursor2Pos = panel.VerticalCursor2Pos;
+                scopeSerialize.Cursor1Pos = panel.HorizontalCursor1Pos;
+                scopeSerialize.Cursor2Pos = panel.HorizontalCursor2Pos;
             }
             else if (scopeSerialize.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Vertical ||
                      scopeSerialize.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both4Crosses)
             {
-                scopeSerialize.Cursor1Pos = panel.HorizontalCursor1Pos;
-                scopeSerialize.Cursor2Pos = panel.HorizontalCursor2Pos;
+                scopeSerialize.Cursor1Pos = panel.VerticalCursor1Pos;
+                scopeSerialize.Cursor2Pos = panel.VerticalCursor2Pos;
             }
 
             // Colors
@@ -223,7 +223,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             TallaRelSerializable s = scopeDeserialize;
 
             Version version;
-            bool oldFile = Version.TryParse(daiVersion, out version) && version <= new Version(2, 2);
+            bool oldFile = Version.TryParse(daiVersion, out version) && new Version(version.Major, version.Minor) <= new Version(2, 2);
 
             int[] inputs = { s.Ch1Input, s.Ch2Input, s.Ch3Input, s.Ch4Input, s.Ch5Input, s.Ch6Input, s.Ch7Input, s.Ch8Input };
             int[] scales = { s.Ch1Scale, s.Ch2Scale, s.Ch3Scale, s.Ch4Scale, s.Ch5Scale, s.Ch6Scale, s.Ch7Scale, s.Ch8Scale };
@@ -268,14 +268,14 @@ namespace RaltaLia.LVDacEms.TallaRel
             if (s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Horizontal ||
                 s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both)
             {
-                panel.VerticalCursor1Pos = s.Cursor1Pos;
-                panel.VerticalCursor2Pos = s.Cursor2Pos;
+                panel.HorizontalCursor1Pos = s.Cursor1Pos;
+                panel.HorizontalCursor2Pos = s.Cursor2Pos;
             }
             else if (s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Vertical ||
                      s.ShowCursors == (Int32)TallaRelNewSettings.ShowCursors.Both4Crosses)
             {
-                panel.HorizontalCursor1Pos = s.Cursor1Pos;
-                panel.HorizontalCursor2Pos = s.Cursor2Pos;
+                panel.VerticalCursor1Pos = s.Cursor1Pos;
+                panel.VerticalCursor2Pos = s.Cursor2Pos;
             }
 
             TallaRelColorSettings.Setting[] colorIds = {
