@@ -524,6 +524,19 @@ namespace RaltaLia.LVDacEms.TallaRel
 		/// </summary>
 		public void ResetSettings() 
 		{			
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(ResetSettings));
+				return;
+			}
+			// Every setting that declares a default goes back to it through the settings indexer,
+			// so the change handlers write it to the module and redraw the screen.
+			foreach (PropertyInfo property in this.newSettings.GetType().GetProperties())
+			{
+				DefaultValueAttribute defaultValue = (DefaultValueAttribute)Attribute.GetCustomAttribute(property, typeof(DefaultValueAttribute));
+				if (defaultValue != null)
+					this.newSettings[property.Name].Value = defaultValue.Value;
+			}
 		}
 
 		/// <summary>
