@@ -1149,6 +1149,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			this.newSettings["ShowLastAcq"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["ZoomPanel"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["ViewMemories"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
+			this.newSettings["Cursors"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["TimeUnits"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 
 			// Sorts by alphabetical order
@@ -2935,6 +2936,16 @@ namespace RaltaLia.LVDacEms.TallaRel
 						TallaRelNewSettings.ViewMemoriesEnum.Both;
 					this.tsBtnViewMem1.Checked = this.menuViewMem1.Checked;
 					this.tsBtnViewMem2.Checked = this.menuViewMem2.Checked;
+					break;
+				case "Cursors" :
+					this.menuHorCursors.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.Horizontal;
+					this.menuVertCursors.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.Vertical;
+					this.menuBothCursorsHor.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.BothH;
+					this.menuBothCursorsVert.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.BothV;
+					this.tsBtnHorCursors.Checked = this.menuHorCursors.Checked;
+					this.tsBtnVertCursors.Checked = this.menuVertCursors.Checked;
+					this.tsBtnBothCursorsHor.Checked = this.menuBothCursorsHor.Checked;
+					this.tsBtnBothCursorsVert.Checked = this.menuBothCursorsVert.Checked;
 					break;
 				case "TimeUnits":
 					this.scope.SendSettingsForDataTableChanged();
