@@ -753,10 +753,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 			data.Clear();
 
 			// These records are added in the same order as the rows built in GetTableSetting, so
-			// they line up by position.
-			AddRecord(ref data, Translation.LKEY_241, this.scopeGraphicPanel.TextLabelTimeC1);
-			AddRecord(ref data, Translation.LKEY_242, this.scopeGraphicPanel.TextLabelTimeC2);
-			AddRecord(ref data, Translation.LKEY_243, this.scopeGraphicPanel.TextLabelTimeDiff);
+			// they line up by position. The cursor rows take its titles for the time units.
+			TallaRelNewSettings.TimeUnitsEnum timeUnits = (TallaRelNewSettings.TimeUnitsEnum)this.newSettings["TimeUnits"].Value;
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.Cursor1Angle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.Cursor1Freq : Translation.LKEY_241, this.scopeGraphicPanel.TextLabelTimeC1);
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.Cursor2Angle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.Cursor2Freq : Translation.LKEY_242, this.scopeGraphicPanel.TextLabelTimeC2);
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.CursorDiffAngle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.CursorDiffFreq : Translation.LKEY_243, this.scopeGraphicPanel.TextLabelTimeDiff);
 	
 			AddRecord(ref data, Translation.LKEY_244, this.scopeGraphicPanel.TextLabelCh1C1);
 			AddRecord(ref data, Translation.LKEY_245, this.scopeGraphicPanel.TextLabelCh1C2);
