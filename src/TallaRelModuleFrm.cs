@@ -524,6 +524,19 @@ namespace RaltaLia.LVDacEms.TallaRel
 		/// </summary>
 		public void ResetSettings() 
 		{			
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new MethodInvoker(ResetSettings));
+				return;
+			}
+			// Every setting that declares a default goes back to it through the settings indexer,
+			// so the change handlers write it to the module and redraw the screen.
+			foreach (PropertyInfo property in this.newSettings.GetType().GetProperties())
+			{
+				DefaultValueAttribute defaultValue = (DefaultValueAttribute)Attribute.GetCustomAttribute(property, typeof(DefaultValueAttribute));
+				if (defaultValue != null)
+					this.newSettings[property.Name].Value = defaultValue.Value;
+			}
 		}
 
 		/// <summary>
@@ -740,10 +753,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 			data.Clear();
 
 			// These records are added in the same order as the rows built in GetTableSetting, so
-			// they line up by position.
-			AddRecord(ref data, Translation.LKEY_241, this.scopeGraphicPanel.TextLabelTimeC1);
-			AddRecord(ref data, Translation.LKEY_242, this.scopeGraphicPanel.TextLabelTimeC2);
-			AddRecord(ref data, Translation.LKEY_243, this.scopeGraphicPanel.TextLabelTimeDiff);
+			// they line up by position. The cursor rows take its titles for the time units.
+			TallaRelNewSettings.TimeUnitsEnum timeUnits = (TallaRelNewSettings.TimeUnitsEnum)this.newSettings["TimeUnits"].Value;
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.Cursor1Angle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.Cursor1Freq : Translation.LKEY_241, this.scopeGraphicPanel.TextLabelTimeC1);
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.Cursor2Angle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.Cursor2Freq : Translation.LKEY_242, this.scopeGraphicPanel.TextLabelTimeC2);
+			AddRecord(ref data, timeUnits == TallaRelNewSettings.TimeUnitsEnum.Degrees ? Translation.CursorDiffAngle : timeUnits == TallaRelNewSettings.TimeUnitsEnum.Hertz ? Translation.CursorDiffFreq : Translation.LKEY_243, this.scopeGraphicPanel.TextLabelTimeDiff);
 	
 			AddRecord(ref data, Translation.LKEY_244, this.scopeGraphicPanel.TextLabelCh1C1);
 			AddRecord(ref data, Translation.LKEY_245, this.scopeGraphicPanel.TextLabelCh1C2);
@@ -1136,6 +1150,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			this.newSettings["ShowLastAcq"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["ZoomPanel"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["ViewMemories"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
+			this.newSettings["Cursors"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 			this.newSettings["TimeUnits"].SettingsChanged += new SettingsHandler(this.OnSettingsChanged);
 
 			// Sorts by alphabetical order
@@ -2922,6 +2937,16 @@ namespace RaltaLia.LVDacEms.TallaRel
 						TallaRelNewSettings.ViewMemoriesEnum.Both;
 					this.tsBtnViewMem1.Checked = this.menuViewMem1.Checked;
 					this.tsBtnViewMem2.Checked = this.menuViewMem2.Checked;
+					break;
+				case "Cursors" :
+					this.menuHorCursors.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.Horizontal;
+					this.menuVertCursors.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.Vertical;
+					this.menuBothCursorsHor.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.BothH;
+					this.menuBothCursorsVert.Checked = (TallaRelNewSettings.CursorsEnum)this.newSettings["Cursors"].Value == TallaRelNewSettings.CursorsEnum.BothV;
+					this.tsBtnHorCursors.Checked = this.menuHorCursors.Checked;
+					this.tsBtnVertCursors.Checked = this.menuVertCursors.Checked;
+					this.tsBtnBothCursorsHor.Checked = this.menuBothCursorsHor.Checked;
+					this.tsBtnBothCursorsVert.Checked = this.menuBothCursorsVert.Checked;
 					break;
 				case "TimeUnits":
 					this.scope.SendSettingsForDataTableChanged();
