@@ -63,12 +63,9 @@ namespace RaltaLia.Acq
 		private Type dataType;
 		private int count = 1;
 
-		public int Index { get; private set; }
-
 		public void InitDataReception(Type dataType, int index, int count)
 		{
 			this.dataType = dataType;
-			Index = index;
 			this.count = Math.Max(1, count);
 		}
 
