@@ -172,6 +172,23 @@ namespace TallaRel.Tests
 			Assert.True(edge[0] >= 110f && edge[1] < 110f, "the trace starts where Ch2 falls through 110 V");
 		}
 
+		[Fact]
+		public void HardwareTriggerSweepIsOneScreenAndItsFrequencyReadoutHoldsTheInput()
+		{
+			Edit("Ch1Input", LVEmsScope.Input.E1);
+			Edit("TrigType", TallaRelNewSettings.TrigTypeEnum.Hardware);
+			try
+			{
+				PointF[] trace = Sweep(0);
+				Assert.InRange(Cycles(trace), 2, 3);                         // 50 Hz: 2.5 cycles over 50 ms
+				Assert.Equal(50.0, double.Parse(p.Ui(() => p.Field<Label>(p.Form.ScopeGraphicPanel, "labelCh1Freq").Text)), 1);
+			}
+			finally
+			{
+				Edit("TrigType", TallaRelNewSettings.TrigTypeEnum.Software);
+			}
+		}
+
 		private static GridItem Find(GridItem item, string name)
 		{
 			if (item.PropertyDescriptor != null && item.PropertyDescriptor.Name == name)

@@ -333,13 +333,17 @@ namespace LVDacEmsSuite
 			}
 		}
 
-		/// <summary>Ch1-Ch8 and Ext, Points samples each over TimeBase seconds from t0; channels off stay 0.</summary>
+		/// <summary>
+		/// Ch1-Ch8 and Ext, Points samples each from t0 over TimeBase seconds, or with hardware
+		/// trigger over half of it (the program shows them all as one screen from the trigger,
+		/// where it shows half of a free-running window); channels off stay 0.
+		/// </summary>
 		public float[][] Compute(double t0)
 		{
 			lock (sync)
 			{
 				int n = Points;
-				double dt = Math.Max(TimeBase, 1e-6) / n;
+				double dt = Math.Max(TimeBase, 1e-6) / (TrigType == 1 ? 2 : 1) / n;
 				float[][] data = new float[9][];
 				for (int c = 0; c < 9; c++)
 				{
