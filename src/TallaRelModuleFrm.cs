@@ -2378,10 +2378,10 @@ namespace RaltaLia.LVDacEms.TallaRel
 			SolidBrush brush = new SolidBrush( Color.Black );
 			Font titleFont = new Font("Arial", 12.0f, FontStyle.Bold);
 
-			// A clip area larger than the page identifies real printer output. In preview, the
-			// usable rectangle is taken from the visible clip bounds minus the left and top
-			// margins.
-			if (e.Graphics.VisibleClipBounds.Width > e.PageBounds.Width || e.Graphics.VisibleClipBounds.Height > e.PageBounds.Height)
+			// A clip area larger than the page, or an empty one (a printer's Graphics under Mono),
+			// identifies real printer output. In preview, the usable rectangle is taken from the
+			// visible clip bounds minus the left and top margins.
+			if (e.Graphics.VisibleClipBounds.IsEmpty || e.Graphics.VisibleClipBounds.Width > e.PageBounds.Width || e.Graphics.VisibleClipBounds.Height > e.PageBounds.Height)
 			{
 				// This is a printout to a printer
 				r = new RectangleF(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height);

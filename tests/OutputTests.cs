@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using LVDacEmsSuite;
 using RaltaLia.LVDacEms.LVEmsCommon;
@@ -83,6 +84,39 @@ namespace TallaRel.Tests
 			return page;
 		}
 
+		[DllImport("gdiplus")]
+		private static extern int GdipGetPostScriptGraphicsContext(string file, int width, int height, double dpiX, double dpiY, ref IntPtr graphics);
+
+		[DllImport("gdiplus")]
+		private static extern int GdipGetPostScriptSavePage(IntPtr graphics);
+
+		/// <summary>
+		/// One portrait page on the Graphics that Mono's printing hands to PrintPage for a printer
+		/// (libgdiplus' PostScript context, whose visible clip is empty), rasterised by Ghostscript.
+		/// </summary>
+		private Bitmap PrinterPage(PrintDocument doc)
+		{
+			string ps = Path.GetTempFileName(), png = ps + ".png";
+			p.Ui(() =>
+			{
+				IntPtr h = IntPtr.Zero;
+				Assert.Equal(0, GdipGetPostScriptGraphicsContext(ps, 827, 1169, 300, 300, ref h));
+				using (Graphics g = Graphics.FromHdc(h))
+				{
+					Assert.True(g.VisibleClipBounds.IsEmpty);
+					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(0, 0, 827, 1169), new Rectangle(0, 0, 827, 1169), doc.DefaultPageSettings);
+					typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
+					GdipGetPostScriptSavePage(h);
+				}
+			});
+			using (Process gs = Process.Start(new ProcessStartInfo("gs", "-q -sDEVICE=pnggray -r72 -o \"" + png + "\" \"" + ps + "\"") { UseShellExecute = false }))
+				gs.WaitForExit();
+			Bitmap page = new Bitmap(new MemoryStream(File.ReadAllBytes(png)));
+			File.Delete(ps);
+			File.Delete(png);
+			return page;
+		}
+
 		private static int Ink(Bitmap page, Rectangle r)
 		{
 			int n = 0;
@@ -118,12 +152,17 @@ namespace TallaRel.Tests
 			// RMS, average and frequency cells (from x 100 + 4 * 90): Ch1 shows its values, Ch3 only "?" and 0.00.
 			Func<int, int> values = row => Ink(table, new Rectangle(460, rules[row] + 1, 270, 32));
 			Assert.True(values(1) > values(3) * 1.5);
+			Bitmap printed = PrinterPage(doc);
 			p.Ui(() => p.Form.ScopeGraphicPanel.ClearActiveData());
 			Bitmap grid = Page(doc, out more);
 			Page(doc, out more);
 			// Two traces across the graph, at least a dot per column each.
 			Rectangle page = new Rectangle(0, 0, 1100, 850);
 			Assert.True(Ink(graph, page) - Ink(grid, page) > 2 * 800);
+			// On a printer's page too (its clip is empty), between the title and the table.
+			Rectangle top = new Rectangle(0, 80, 827, 420);
+			Bitmap printedGrid = PrinterPage(doc);
+			Assert.True(Ink(printed, top) - Ink(printedGrid, top) > 2 * 400);
 		}
 
 		private string[] Export()
