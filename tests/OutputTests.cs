@@ -65,6 +65,14 @@ namespace TallaRel.Tests
 			return all(dialog).OfType<T>().First(c => c.Text == text);
 		}
 
+		/// <summary>Draws one page of the document on g through its own PrintPage handler; returns whether more follow.</summary>
+		private static bool PrintPage(PrintDocument doc, Graphics g, Rectangle page)
+		{
+			PrintPageEventArgs e = new PrintPageEventArgs(g, page, page, doc.DefaultPageSettings);
+			typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
+			return e.HasMorePages;
+		}
+
 		/// <summary>One landscape page rendered by the document's own PrintPage handler, as the preview and the printer get it.</summary>
 		private Bitmap Page(PrintDocument doc, out bool more)
 		{
@@ -75,9 +83,7 @@ namespace TallaRel.Tests
 				using (Graphics g = Graphics.FromImage(page))
 				{
 					g.Clear(Color.White);
-					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(0, 0, 1100, 850), new Rectangle(0, 0, 1100, 850), doc.DefaultPageSettings);
-					typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
-					hasMore = e.HasMorePages;
+					hasMore = PrintPage(doc, g, new Rectangle(0, 0, 1100, 850));
 				}
 			});
 			more = hasMore;
@@ -104,8 +110,7 @@ namespace TallaRel.Tests
 				using (Graphics g = Graphics.FromHdc(h))
 				{
 					Assert.True(g.VisibleClipBounds.IsEmpty);
-					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(0, 0, 827, 1169), new Rectangle(0, 0, 827, 1169), doc.DefaultPageSettings);
-					typeof(PrintDocument).GetMethod("OnPrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(doc, new object[] { e });
+					PrintPage(doc, g, new Rectangle(0, 0, 827, 1169));
 					GdipGetPostScriptSavePage(h);
 				}
 			});
