@@ -38,15 +38,15 @@ namespace RaltaLia.LVDacEms.TallaRel
             double samplingRate = durationVDiv * graphicGrid.VerticalDivisionNb / nbrDisplayedPoints;
             bool[] anyChannelDisplayed = new bool[nbrChannels];
 
-            // One buffer is shared by all channels and refilled on each pass. A channel whose
-            // curve has no data does not overwrite it.
-            float[] yValues = new float[nbrAcqPoints];
             double[] averages = new double[nbrChannels];
             double[] effectives = new double[nbrChannels];
             double[] frequencies = new double[nbrChannels];
 
             for (int curveCh = 0; curveCh < nbrChannels; curveCh++)
             {
+                // Each channel gets its own buffer, so a channel whose curve has no data measures
+                // zeros, not the previous channel's samples.
+                float[] yValues = new float[nbrAcqPoints];
                 switch (CurrentData)
                 {
                     case TallaRelNewSettings.CurrentDataEnum.Memory1:

@@ -518,9 +518,10 @@ namespace RaltaLia.LVDacEms.TallaRel
 			TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 			TallaRelNewSettings newSettings = moduleForm.NewSettings;
 			TallaRelNewSettings.CursorsEnum cursorsEnum = (TallaRelNewSettings.CursorsEnum)newSettings["Cursors"].Value;
-			// Unlike the main panel's move handler, this one does not check selectedCursor.
-			// MoveHorizontalCursors and MoveVerticalCursors dereference it, so a move with no
-			// cursor selected would fail there.
+			// As in the main panel's move handler, a move only has an effect after a mouse-down
+			// has picked a cursor: MoveHorizontalCursors and MoveVerticalCursors dereference it.
+			if (this.selectedCursor == null)
+				return;
 			if (cursorsEnum == TallaRelNewSettings.CursorsEnum.Horizontal || cursorsEnum == TallaRelNewSettings.CursorsEnum.BothH)
 			{
 				this.MoveHorizontalCursors(true, y);

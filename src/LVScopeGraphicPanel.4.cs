@@ -150,6 +150,8 @@ namespace RaltaLia.LVDacEms.TallaRel
 						
 			pen.Dispose();
 			br.Dispose();
+			textFont.Dispose();
+			titleFont.Dispose();
 		}
 
 		#endregion

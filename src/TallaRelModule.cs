@@ -58,9 +58,10 @@ namespace RaltaLia.LVDacEms.TallaRel
 			
 			TallaRelModule module;
 			TallaRel moduleApp;
-			// Besides args[0] to args[2], this branch also reads args[4], and args[3] is read
-			// after the branch in both cases, so fewer than five arguments throw here or below.
-			if (args.Length >= 3)
+			// The host gives five arguments (args[0] to args[4]). With fewer, the defaults reach
+			// the server on this machine's port 9165 and use module index 0.
+			int module9063Index = 0;
+			if (args.Length >= 5)
 			{
 				// The port parsed from the URI in args[0] is what the constructor uses to reach
 				// the remoting factory, while args[2] becomes the client port.
@@ -70,18 +71,19 @@ namespace RaltaLia.LVDacEms.TallaRel
 				module.ClientPort = port;
 				module.Initialize();
 				moduleApp = new TallaRel(module, args[0], args[1], Convert.ToInt32(args[4]));
+				module9063Index = Convert.ToInt32(args[3]);
 			}
 			else
 			{
-				module = new TallaRelModule(new IntPtr(0), 9115);
+				module = new TallaRelModule(new IntPtr(0), 9165);
 				module.Initialize();
 				moduleApp = new TallaRel(module, "tcp://localhost:" + 9165.ToString() + "/LVDacEmsAcq.rem", "", 0);
 			}
-			((TallaRelModuleFrm)module.ModuleForm).SetModule9063Index(Convert.ToInt32(args[3]));
+			((TallaRelModuleFrm)module.ModuleForm).SetModule9063Index(module9063Index);
 			// Both the form and the module need the index: InitializeData uses it to pick the
 			// remote data provider, so it must be set before StartThreads.
-			module.SetModule9063Index(Convert.ToInt32(args[3]));
-			LVEmsDaiController controller = (LVEmsDaiController) module.AcqFactory.GetMultiInstanceOf(typeof( IEmsDaiController ), Convert.ToInt32(args[3]));
+			module.SetModule9063Index(module9063Index);
+			LVEmsDaiController controller = (LVEmsDaiController) module.AcqFactory.GetMultiInstanceOf(typeof( IEmsDaiController ), module9063Index);
 			if (controller.GetConnectionMode() == ModuleConnectionMode.Basic)
 			{
 				((Form)module.ModuleForm).ShowInTaskbar = true;

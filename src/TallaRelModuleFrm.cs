@@ -2320,7 +2320,8 @@ namespace RaltaLia.LVDacEms.TallaRel
 			}
 			catch(Exception e)
 			{
-				Trace.WriteLine("Command not found: " + e.ToString());
+				Trace.WriteLine("Command failed: " + e.ToString());
+				MessageBox.Show(e.Message, Translation.LKEY_205);
 			}
 		}
 		
@@ -2459,7 +2460,9 @@ namespace RaltaLia.LVDacEms.TallaRel
 				scopeGraphicPanel.PrintData(e.Graphics, new Point(57,25 +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25+ (int)((r.Width-2*gap)*3/4.0f) + 25));
 				e.HasMorePages = false;
 			}
-			
+			brush.Dispose();
+			titleFont.Dispose();
+			fLogoRaltaLia.Dispose();
 
 		}
 
@@ -2980,9 +2983,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 			LVModule module = TallaRel.GetApp().Module;
 			IntPtr hParent = ((LVApp)TallaRel.GetApp()).GetWndParent();
 			// Activation and focus go back to the parent window before this form closes. Then any
-			// running acquisition is interrupted so no data arrives after the form is gone.
+			// running acquisition is interrupted, and the continuous refresh stopped, so no data
+			// arrives and no sweep starts after the form is gone.
 			Win32.SetActiveWindow((long)hParent.ToInt32());
 			Win32.SetFocus((long)((IntPtr)((LVApp)TallaRel.GetApp()).GetWndParent()).ToInt32());
+			this.timer.Stop();
 			newSettings.InterruptAcq();
 		}
 
@@ -3151,28 +3156,30 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				for(int x=0;x<=7;x+=1)
 				{
+					// The row title goes first, at the first channel that is on: until then the
+					// row holds only the empty cells of the channels that are off.
 					if (channelsInputs[x] != 0)
 					{
 						switch (y)
 						{
 							case 0  : 
-								if (x == 0)
+								if (tempContent.Count == x)
 								{
-									tempContent.Add("");
+									tempContent.Insert(0, "");
 								}
 								tempContent.Add("Ch" + (x+1).ToString());
 								break;
 							case 1  : 
-								if (x == 0)
+								if (tempContent.Count == x)
 								{
-									tempContent.Add(Translation.LKEY_130);
+									tempContent.Insert(0, Translation.LKEY_130);
 								}
 								// The input enum value goes into the row as an object and is
 								// written with ToString by SaveAsTxt.
 								tempContent.Add(channelsInputs[x]);
 								break;
 							case 2 : 
-								if (x == 0)
+								if (tempContent.Count == x)
 								{
 									// A large ech is scaled down by 1000 and labelled with the
 									// other time header. Example: 5000 becomes 5. The scaled ech
@@ -3180,11 +3187,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 									if (ech >= 1000f)
 									{
 										ech = ech/1000.0f;
-										tempContent.Add(Translation.LKEY_201);
+										tempContent.Insert(0, Translation.LKEY_201);
 									}
 									else
 									{
-										tempContent.Add(Translation.LKEY_200);
+										tempContent.Insert(0, Translation.LKEY_200);
 									}
 								}
 								// The unit label comes from the scale index band: 0 writes "()",
@@ -3220,6 +3227,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 								}
 								break;
 						}
+					}
+					else
+					{
+						// As in the data rows, a channel that is off keeps an empty cell.
+						tempContent.Add("");
 					}
 				}
 				totalContent.Add(tempContent);

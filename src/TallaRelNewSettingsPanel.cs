@@ -17,11 +17,13 @@ namespace RaltaLia.LVDacEms.TallaRel {
 
         protected string strRes = "";
         protected string strKey = "";
+        protected Assembly resAssembly;
 
 		public TallaRelNewSettingsPanel(Assembly assmbly, string ressources, string key) : this()
 		{
 			strRes = ressources;
 			strKey = key;
+			resAssembly = assmbly;
 			// Without both resource and key the default title stays.
 			if (strRes != "" && strKey != "")
 				this.Text = Setting.GetText(assmbly, strRes, strKey);
@@ -58,7 +60,7 @@ namespace RaltaLia.LVDacEms.TallaRel {
 		public void Translate()
 		{
 			if (strRes != "" && strKey != "")
-				this.Text = Setting.GetText(this.GetType().Assembly, strRes, strKey);
+				this.Text = Setting.GetText(resAssembly, strRes, strKey);
 			if (propertyGrid.SelectedObject is Setting)
 				((Setting)propertyGrid.SelectedObject).Translate();
 		}

@@ -154,6 +154,15 @@ namespace TallaRel.Tests
 		}
 
 		[Fact]
+		public void AChannelWhoseInputChangesDoesNotShowThePreviousChannelsReadouts()
+		{
+			Assert.NotEqual("?", Field<Label>("labelCh1RMS").Text);
+			p.Ui(() => settings["Ch2Input"].Value = LVEmsScope.Input.E3);
+			Assert.Equal("?", Field<Label>("labelCh2RMS").Text);
+			Assert.Equal("?", Field<Label>("labelCh2Freq").Text);
+		}
+
+		[Fact]
 		public void AFrequencyAboveOneKilohertzIsShownInKilohertz()
 		{
 			p.Ui(() => settings["TimeBase"].Value = 100);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -41,16 +42,17 @@ namespace TallaRel.Tests
 				&& !p.Ui(() => p.Field<ToolStripButton>(p.Form, "tsBtnRefresh").Checked)));
 		}
 
-		/// <summary>Clicks the menu item and lets answer close the modal dialog it opens.</summary>
+		/// <summary>Clicks the menu item and lets answer close each modal dialog it opens.</summary>
 		private void ClickAnswering(string id, Action<Form> answer)
 		{
 			Timer timer = p.Ui(() => new Timer { Interval = 50 });
+			Form answered = null;
 			timer.Tick += delegate
 			{
 				Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-				if (dialog == null)
+				if (dialog == null || dialog == answered)
 					return;
-				timer.Stop();
+				answered = dialog;
 				answer(dialog);
 			};
 			p.Ui(() => timer.Start());
@@ -141,8 +143,9 @@ namespace TallaRel.Tests
 			PrintController controller = doc.PrintController;
 			doc.PrintController = new PreviewPrintController();   // never on paper, should a printer exist
 			doc.BeginPrint += count;
-			// No printer here: PrintDocument.Print begins, then stops on InvalidPrinterException.
-			ClickAnswering("File.Print", d => Find<Button>(d, "OK").PerformClick());
+			// No printer here: PrintDocument.Print begins, then stops on InvalidPrinterException,
+			// whose message box is closed.
+			ClickAnswering("File.Print", d => { if (d.GetType().Name == "MessageBoxForm") d.Close(); else Find<Button>(d, "OK").PerformClick(); });
 			doc.BeginPrint -= count;
 			doc.PrintController = controller;
 			Assert.Equal(1, sent);
@@ -205,6 +208,26 @@ namespace TallaRel.Tests
 				for (int ch = 0; ch < 2; ch++)
 					Assert.InRange(double.Parse(cells[1 + ch]) - module.LastSamples[ch][offset + row], -0.051, 0.051);
 			}
+		}
+
+		[Fact]
+		public void ExportWithChannel1OffKeepsTheRowTitlesTheTimeInSecondsAndAColumnPerChannel()
+		{
+			p.Ui(() =>
+			{
+				p.Form.NewSettings["Ch1Input"].Value = LVEmsScope.Input.OFF;
+				p.Form.NewSettings["Ch3Input"].Value = LVEmsScope.Input.E1;
+				p.Form.NewSettings["TimeBase"].Value = 1000000;
+			});
+			try { Export(); }
+			finally { p.Ui(() => p.Form.NewSettings["TimeBase"].Value = 5000); }
+			ArrayList rows = p.Ui(() => p.Field<ArrayList>(p.Form, "saveData"));
+			Func<int, object[]> row = i => ((ArrayList)rows[i]).ToArray();
+			Assert.Equal(new object[] { "", "", "Ch2", "Ch3", "", "", "", "", "" }, row(4));
+			Assert.Equal(new object[] { Strings.LKEY_130, "", LVEmsScope.Input.E2, LVEmsScope.Input.E1, "", "", "", "", "" }, row(5));
+			Assert.Equal(new object[] { Strings.LKEY_201, "", Strings.LKEY_545, Strings.LKEY_545, "", "", "", "", "" }, row(6));
+			Assert.Equal(p.Ui(() => 10f.ToString("N3")), row(rows.Count - 1)[0]);
+			Assert.Equal(9, row(rows.Count - 1).Length);
 		}
 
 		[Fact]
