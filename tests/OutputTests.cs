@@ -287,16 +287,9 @@ namespace TallaRel.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "tallarel-close-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			string suite = Path.Combine(Path.GetDirectoryName(typeof(AcqServer).Assembly.Location), "LVDacEmsSuite.exe");
-			ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + suite + "\" --port " + ProgramFixture.FreePort() + " --instrport " + ProgramFixture.FreePort());
-			si.UseShellExecute = false;
-			si.RedirectStandardInput = si.RedirectStandardOutput = true;
-			si.WorkingDirectory = dir;
 			List<string> lines = new List<string>();
-			using (Process host = Process.Start(si))
+			using (Process host = ProgramFixture.StartProgram("LVDacEmsSuite.exe", "--port " + ProgramFixture.FreePort() + " --instrport " + ProgramFixture.FreePort(), lines, dir))
 			{
-				host.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
-				host.BeginOutputReadLine();
 				Func<string, int> at = start => { lock (lines) return lines.FindIndex(l => l.StartsWith(start)); };
 				Assert.True(ProgramFixture.WaitFor(() => at("module 0: SetScopeTrigDelay") >= 0, 60000));
 				host.StandardInput.WriteLine("close");

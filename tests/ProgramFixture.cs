@@ -2,6 +2,8 @@
 // thread with the five arguments the host gives, once for all tests (the program registers its
 // remoting channel and services once per process).
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -56,6 +58,21 @@ namespace TallaRel.Tests
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
 			return port;
+		}
+
+		/// <summary>Starts a program of bin/ under mono in dir (null: this one), collecting its output lines.</summary>
+		public static Process StartProgram(string exe, string args, List<string> lines, string dir = null)
+		{
+			string bin = Path.GetDirectoryName(typeof(AcqServer).Assembly.Location);
+			ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, exe) + "\" " + args);
+			si.UseShellExecute = false;
+			si.RedirectStandardInput = si.RedirectStandardOutput = true;
+			if (dir != null)
+				si.WorkingDirectory = dir;
+			Process process = Process.Start(si);
+			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
+			process.BeginOutputReadLine();
+			return process;
 		}
 
 		public static bool WaitFor(Func<bool> condition, int timeout = 10000)

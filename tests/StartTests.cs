@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Windows.Forms;
-using LVDacEmsSuite;
 using RaltaLia.LVDacEms.TallaRel;
 using Xunit;
 
@@ -32,25 +30,13 @@ namespace TallaRel.Tests
 			Assert.EndsWith(serial, p.Ui(() => p.Field<ToolStripStatusLabel>(p.Form, "toolStripStatusLabelSerialNumber").Text));
 		}
 
-		private static Process Start(string exe, string args, List<string> lines)
-		{
-			string bin = Path.GetDirectoryName(typeof(AcqServer).Assembly.Location);
-			ProcessStartInfo si = new ProcessStartInfo("mono", "\"" + Path.Combine(bin, exe) + "\" " + args);
-			si.UseShellExecute = false;
-			si.RedirectStandardInput = si.RedirectStandardOutput = true;
-			Process process = Process.Start(si);
-			process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (lines) lines.Add(e.Data); };
-			process.BeginOutputReadLine();
-			return process;
-		}
-
 		/// <summary>Fewer than the host's five arguments, in its own process: the defaults reach the server on port 9165.</summary>
 		[Fact]
 		public void WithFewerThanFiveArgumentsTheProgramStartsOnTheDefaultServer()
 		{
 			List<string> lines = new List<string>();
-			using (Process server = Start("LVDacEmsSuite.exe", "--serveronly", lines))
-			using (Process program = Start("TallaRel.exe", "tcp://localhost:9165/LVDacEmsAcq.rem 0 " + ProgramFixture.FreePort(), new List<string>()))
+			using (Process server = ProgramFixture.StartProgram("LVDacEmsSuite.exe", "--serveronly", lines))
+			using (Process program = ProgramFixture.StartProgram("TallaRel.exe", "tcp://localhost:9165/LVDacEmsAcq.rem 0 " + ProgramFixture.FreePort(), new List<string>()))
 			{
 				Func<bool> reached = () => { lock (lines) return lines.Exists(l => l.StartsWith("module 0: SetScopeTrigDelay")); };
 				ProgramFixture.WaitFor(() => program.HasExited || reached(), 60000);
