@@ -130,16 +130,16 @@ namespace RaltaLia.LVDacEms.TallaRel {
 			// The count is stored as a float; Convert.ToInt16 rounds it and throws
 			// OverflowException above 32767, and a negative count makes the array allocation
 			// throw.
-			Int16 nbPointg = System.Convert.ToInt16(nbPointsf);
-			float[] pts = new float[nbPointg];
+			Int16 nbPoints = System.Convert.ToInt16(nbPointsf);
+			float[] pts = new float[nbPoints];
 			if (curve < 9) //9 Curves
 			{
-				for (int i = 0; i < nbPointg; i++)
+				for (int i = 0; i < nbPoints; i++)
 				{
-					// Channels are stored one after another, each nbPointg floats long, after the
+					// Channels are stored one after another, each nbPoints floats long, after the
 					// 4-byte header; with 500 points, channel 2 sample 0 starts at 2 * 500 * 4 + 4
 					// = 4004.
-					int position = 4 * i + curve * nbPointg * 4 + 4;
+					int position = 4 * i + curve * nbPoints * 4 + 4;
 					unsafe
 					{
 						float value = 0;

@@ -140,7 +140,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         {
             if (mSettingsForDataTableChangedHandler != null)
             {
-                mSettingsForDataTableChangedHandler(); ;
+                mSettingsForDataTableChangedHandler();
             }
         }
         #endregion

@@ -22,26 +22,26 @@ namespace RaltaLia.LVDacEms.TallaRel
         public override object CreateInstance(Type interfaceType, object[] args)
         {
             String typeName = interfaceType.Name;
-            Object retType = null;
+            Object instance = null;
 
             // Matching is on the interface's simple name, so any interface called IInstrument or
             // IWindowsFormProxy matches, whatever its namespace. Any other name throws.
             switch (typeName)
             {
                 case "IInstrument":
-                    retType = (TallaRel)LVApp.GetApp(typeof(TallaRel));
+                    instance = (TallaRel)LVApp.GetApp(typeof(TallaRel));
                     break;
                 case "IWindowsFormProxy":
-                    Form mainForm = ((LVApp)(TallaRel.GetApp())).MainForm;
+                    Form mainForm = TallaRel.GetApp().MainForm;
                     // Before the main form exists, null is returned instead of a proxy.
                     if (mainForm == null)
                         break;
-                    retType = new TallaRelFormProxy(mainForm);
+                    instance = new TallaRelFormProxy(mainForm);
                     break;
                 default:
                     throw (new Exception("Le type " + interfaceType.FullName + " n'est pas connu de " + GetType().FullName));
             }
-            return retType;
+            return instance;
         }
 		#endregion
     }

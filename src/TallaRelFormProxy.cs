@@ -50,7 +50,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             if (!mInstrumentIsClosing)
             {
                 LVLanguage.SetLanguage(language);
-                ((LVApp)(TallaRel.GetApp())).Settings[0].Value = language;
+                TallaRel.GetApp().Settings[0].Value = language;
             }
         }
 
@@ -106,7 +106,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             TallaRelSerializable scopeSerialize = new TallaRelSerializable();
             module.GetSettings(ref scopeSerialize);
 
-            return scopeSerialize as IEmsSerializable;
+            return scopeSerialize;
         }
 
         public override void SetSettings(IEmsSerializable scopeDeserialize, String daiVersion)

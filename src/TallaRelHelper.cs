@@ -41,7 +41,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         {
 
             TallaRelModule module = TallaRel.GetApp().Module;
-            TallaRelModuleFrm mainForm = (TallaRelModuleFrm)((LVApp)(TallaRel.GetApp())).MainForm;
+            TallaRelModuleFrm mainForm = (TallaRelModuleFrm)TallaRel.GetApp().MainForm;
             // Cursor positions come from the module form's graphic panel. The channel settings
             // come from the application's main form. These are two separate references.
             LVScopeGraphicPanel panel = ((TallaRelModuleFrm)(module.ModuleForm)).ScopeGraphicPanel;
@@ -211,7 +211,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         public void AssignValuesToSettings(TallaRelSerializable scopeDeserialize, String daiVersion)
         {
             TallaRelModule module = TallaRel.GetApp().Module;
-            TallaRelModuleFrm mainForm = (TallaRelModuleFrm)((LVApp)(TallaRel.GetApp())).MainForm;
+            TallaRelModuleFrm mainForm = (TallaRelModuleFrm)TallaRel.GetApp().MainForm;
             if (mainForm.InvokeRequired)
             {
                 mainForm.Invoke(new MethodInvoker_AssignValuesToSettings(AssignValuesToSettings), new object[] { scopeDeserialize, daiVersion });

@@ -65,9 +65,9 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				// The port parsed from the URI in args[0] is what the constructor uses to reach
 				// the remoting factory, while args[2] becomes the client port.
-				int dacModuleIndexForScopeModule = LVTcpBase.ParseURIPort(args[0]);
+				int acqServerPort = LVTcpBase.ParseURIPort(args[0]);
 				int port = int.Parse(args[2]);
-				module = new TallaRelModule(new IntPtr(Convert.ToInt32(args[1])), dacModuleIndexForScopeModule);
+				module = new TallaRelModule(new IntPtr(Convert.ToInt32(args[1])), acqServerPort);
 				module.ClientPort = port;
 				module.Initialize();
 				moduleApp = new TallaRel(module, args[0], args[1], Convert.ToInt32(args[4]));
@@ -153,11 +153,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 		protected RaltaLia.Acq.IAcqDataProvider InitializeData()
 		{
 			//Client side
-			TallaRel Module = (TallaRel)LVApp.GetApp(typeof(TallaRel));
+			TallaRel moduleApp = (TallaRel)LVApp.GetApp(typeof(TallaRel));
 			RaltaLia.Acq.LVBasicAcqDataProvider bAcqDataProvider = null;
 
 			//Remote instanciation of LVBasicAcqDataProvider.
-			RaltaLia.AcqInterfaces.IFactory acqFactory = Module.AcqFactory;
+			RaltaLia.AcqInterfaces.IFactory acqFactory = moduleApp.AcqFactory;
 			// The provider is created on the acquisition server for this interface unit and
 			// receives ScopeData with a count of 1.
 			bAcqDataProvider = (RaltaLia.Acq.LVBasicAcqDataProvider) acqFactory.CreateMultiInstance(typeof (RaltaLia.Acq.LVBasicAcqDataProvider), module9063Index, null);
@@ -199,11 +199,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 			}
 			((TallaRelModuleFrm)ModuleForm).SetNbrAcqPoints(iTotalPoints);
 			
-			System.Collections.ArrayList temp = curvePoints.GetAllChannels();
+			System.Collections.ArrayList channels = curvePoints.GetAllChannels();
 			
 			try
 			{
-				((TallaRelModuleFrm)ModuleForm).UpdateData(temp);
+				((TallaRelModuleFrm)ModuleForm).UpdateData(channels);
 				// The flag is set only after the form accepted the new channels, so a failed
 				// refresh leaves ShowLastAcq unchanged.
 				if ((LVEmsScope.OnOffEnumFullText)setting["ShowLastAcq"].Value != LVEmsScope.OnOffEnumFullText.On)
