@@ -18,7 +18,6 @@ using RaltaLia.Settings;
 using RaltaLia.Windows.Forms;
 using RaltaLia.Windows.GuiComponents;
 using WeifenLuo.WinFormsUI.Docking;
-using R = System.Resources;
 
 
 namespace RaltaLia.LVDacEms.TallaRel
@@ -516,7 +515,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 		/// <returns>AC network frequency and voltage</returns>
 		public LVEmsGlobal.ACNetwork GetACNetwork()
 		{
-			return (LVEmsGlobal.ACNetwork)this.acNetwork;
+			return this.acNetwork;
 		}
 
 		/// <summary>
@@ -1031,35 +1030,35 @@ namespace RaltaLia.LVDacEms.TallaRel
 			// or 2 for the fixed channel groups.
 			if(input == 0)
 				// Input = None
-				return -1;
+				return TallaRelNewSettings.OFF;
 			if(input >=1 && input <=4)
 				// Input = Toggle1, Toggle2 Toggle3, Toggle4
-				return 0;
+				return TallaRelNewSettings.VOLTAGE;
 			if(input >= 5 && input <= 8)
 				// Input = Channel1, Channel2, Channel3, Channel4
-				return 1;
+				return TallaRelNewSettings.CURRENT;
 			if(input >= 9 && input <= 12)
 				// Input = Ch1, Ch2, Ch3, Ch4
 				// Pulses Edge/Electrovalves
-				return 2;
+				return TallaRelNewSettings.POWER;
 			// Input 21 is checked before the 13 to 20 range, and its code depends only on
 			// unitsType. Unit types 0 and 2 give 2, the others 16.
 			if(input == 21)
 				// Input = AI4
 				if(this.unitsType == 0 || this.unitsType == 2)
-					return 2;
+					return TallaRelNewSettings.POWER;
 				else
-					return 16;
+					return TallaRelNewSettings.POWER_PM;
 			if(input >= 13 && input <= 20)
 			{
 				// An analog input type is shifted by 5 into the shared unit code space. Example:
 				// AI type 2 gives code 7.
-				int type = aiTypes[input-13]+5;
+				int type = aiTypes[input-13] + TallaRelNewSettings.BASE_AI_TYPES;
 
 				// A type 5 input whose range goes beyond +/-30 is treated as a generic input
-				if(type == 5 && (this.aiMax[input-13] > 30 || this.aiMin[input-13] < -30))
+				if(type == TallaRelNewSettings.VOLTAGE_AI && (this.aiMax[input-13] > 30 || this.aiMin[input-13] < -30))
 					// Generic input
-					return 0;
+					return TallaRelNewSettings.VOLTAGE;
 
 				// Speed sensor : in OMKS units, rad/s ; in unit world, tr/min
 				if(this.unitsType == 2 || this.unitsType == 3)					
@@ -1069,9 +1068,9 @@ namespace RaltaLia.LVDacEms.TallaRel
 					if(aiTypes[input-13] == 4 || aiTypes[input-13] == 5)
 					{
 						if (input == 19)
-							return 14;
+							return TallaRelNewSettings.TORQUE_LBFIN;
 
-						return 15;
+						return TallaRelNewSettings.TORQUE_AI_LBFIN;
 					}
 				}
 				else 
@@ -1079,12 +1078,12 @@ namespace RaltaLia.LVDacEms.TallaRel
 					if(aiTypes[input-13] == 4 || aiTypes[input-13] == 5)
 					{
 						if(input == 19)
-							return 3;
+							return TallaRelNewSettings.TORQUE;
 
-						return 10;
+						return TallaRelNewSettings.TORQUE_AI;
 					}
 				}
-				return aiTypes[input-13]+5;
+				return aiTypes[input-13] + TallaRelNewSettings.BASE_AI_TYPES;
 			}
 			// Input input valid
 			return 0;
@@ -2393,7 +2392,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 					e.Graphics.VisibleClipBounds.Height - e.MarginBounds.Top);
 			}
 
-			string model = "A";
+			string logoText = "A";
 
 			Font fLogoRaltaLia = new Font("LVSoft", 30.0f, FontStyle.Regular );
 
@@ -2405,10 +2404,10 @@ namespace RaltaLia.LVDacEms.TallaRel
 			if (fLogoRaltaLia.FontFamily.Name.ToLower() != "lvsoft")
 			{
 				// Draws using RaltaLia
-				model = "RaltaLia";
+				logoText = "RaltaLia";
 			}
 
-			e.Graphics.DrawString(model, fLogoRaltaLia, brush , r.Width-e.Graphics.MeasureString(model, fLogoRaltaLia).Width , 25 );
+			e.Graphics.DrawString(logoText, fLogoRaltaLia, brush , r.Width-e.Graphics.MeasureString(logoText, fLogoRaltaLia).Width , 25 );
 
 			//Create Title Raltalia
 			if( titleText.Length > 0 )
@@ -2426,7 +2425,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				if (this.printedPanel)
 				{
 					// Prints the data
-					scopeGraphicPanel.PrintData(e.Graphics, new Point(100, 25 +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25));
+					scopeGraphicPanel.PrintData(e.Graphics, new Point(100, 25 +(int)e.Graphics.MeasureString(logoText, fLogoRaltaLia).Height+ 25));
 
 
 					// It is not the perfect way to know if the page can hold all the data
@@ -2438,9 +2437,9 @@ namespace RaltaLia.LVDacEms.TallaRel
 				{
 					// The graph height is what is left after the header and two gaps. Its width is
 					// 4/3 of that. Example: with 700 left, the graph is 700 high and 933 wide.
-					int sizeGraph = (int)r.Height - ( 25 +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25 + 2*gap);
+					int sizeGraph = (int)r.Height - ( 25 +(int)e.Graphics.MeasureString(logoText, fLogoRaltaLia).Height+ 25 + 2*gap);
 
-					this.scopeGraphicPanel.PrintScopeGraphicPanel(e,new Point(gap,30+ +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25),
+					this.scopeGraphicPanel.PrintScopeGraphicPanel(e,new Point(gap,30 + (int)e.Graphics.MeasureString(logoText, fLogoRaltaLia).Height+ 25),
 						new Size((int)(sizeGraph*4/3.0f),sizeGraph));
 					// HasMorePages true makes the print document call this handler again for the
 					// second landscape page.
@@ -2452,12 +2451,12 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				// A portrait page fits graph and data on one page. The graph spans the width minus
 				// two gaps at a 4:3 ratio, and the data starts 25 units below it.
-				this.scopeGraphicPanel.PrintScopeGraphicPanel(e, new Point(gap,30+ +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25),
+				this.scopeGraphicPanel.PrintScopeGraphicPanel(e, new Point(gap,30 + (int)e.Graphics.MeasureString(logoText, fLogoRaltaLia).Height+ 25),
 					new Size((int)(r.Width-2*gap), (int)((r.Width-2*gap)*3/4.0f)));
 
 
 				// Prints the data
-				scopeGraphicPanel.PrintData(e.Graphics, new Point(57,25 +(int)e.Graphics.MeasureString(model, fLogoRaltaLia).Height+ 25+ (int)((r.Width-2*gap)*3/4.0f) + 25));
+				scopeGraphicPanel.PrintData(e.Graphics, new Point(57,25 +(int)e.Graphics.MeasureString(logoText, fLogoRaltaLia).Height+ 25+ (int)((r.Width-2*gap)*3/4.0f) + 25));
 				e.HasMorePages = false;
 			}
 			brush.Dispose();
@@ -2981,12 +2980,12 @@ namespace RaltaLia.LVDacEms.TallaRel
 		private void TallaRelModuleFrm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			LVModule module = TallaRel.GetApp().Module;
-			IntPtr hParent = ((LVApp)TallaRel.GetApp()).GetWndParent();
+			IntPtr hParent = TallaRel.GetApp().GetWndParent();
 			// Activation and focus go back to the parent window before this form closes. Then any
 			// running acquisition is interrupted, and the continuous refresh stopped, so no data
 			// arrives and no sweep starts after the form is gone.
 			Win32.SetActiveWindow((long)hParent.ToInt32());
-			Win32.SetFocus((long)((IntPtr)((LVApp)TallaRel.GetApp()).GetWndParent()).ToInt32());
+			Win32.SetFocus((long)TallaRel.GetApp().GetWndParent().ToInt32());
 			this.timer.Stop();
 			newSettings.InterruptAcq();
 		}
@@ -3111,7 +3110,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			float ech = (int)this.newSettings["TimeBase"].Value/1000.0f;
 			int offsetX = this.ScopeGraphicPanel.OffsetTrig;
 
-			LVAppSettings scopeSettings = (LVAppSettings)((LVApp)TallaRel.GetApp()).Settings;
+			LVAppSettings scopeSettings = (LVAppSettings)TallaRel.GetApp().Settings;
 
 			string romVersion = (string)scopeSettings[LVAppSettings.Setting.RomVersion].Value;
 			int idx = romVersion.IndexOf(".");
@@ -3197,7 +3196,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 								// The unit label comes from the scale index band: 0 writes "()",
 								// and each later range up to 79 maps to a fixed label. An index
 								// above 79 adds no cell to this row.
-								if ((int)channelsScales[x] == 0)
+								if (channelsScales[x] == TallaRelNewSettings.ScaleVert.None)
 								{
 									tempContent.Add("()");
 								}
@@ -3355,8 +3354,8 @@ namespace RaltaLia.LVDacEms.TallaRel
 		/// </summary>
 		/// <param name="data">Datarecord</param>
 		/// <param name="text">Column header</param>
-		/// <param name="obj">Value to add</param>
-		private void AddRecord(ref ArrayList data, string text, string obj)
+		/// <param name="valueText">Value to add</param>
+		private void AddRecord(ref ArrayList data, string text, string valueText)
 		{
 			string instrument = TallaRel.GetApp().GetType().Name;
 			LVRecordData recordData = new LVRecordData();
@@ -3366,7 +3365,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				// Convert.ToSingle uses the current culture, so a label formatted in another
 				// culture or holding units fails to parse.
-				value = Convert.ToSingle(obj);
+				value = Convert.ToSingle(valueText);
 			}
 			catch 
 			{
