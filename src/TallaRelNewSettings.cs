@@ -2186,7 +2186,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             SourceEnum trigSource = (SourceEnum)this["TrigSource"].Value;
                         
             //On a vraiment pas envie de changer la source de déclenchement
-            bool changeTrigSource = (trigSource == SourceEnum.Ext);
+            bool keepTrigSource = (trigSource == SourceEnum.Ext);
 
              
             inputs[0] = (LVEc.LVEmsScope.Input)this["Ch1Input"].Value;
@@ -2225,7 +2225,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         if (trigSource == allSources[i])   //trigger sur canal de l'entrée valide
                         {
                             //Pas besoin de changer de source de déclenchement
-                            changeTrigSource = true;
+                            keepTrigSource = true;
                         }
                         numberOfAllowedValues++;
                     }
@@ -2243,7 +2243,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                 ((object[])this["TrigSource"].AllowedEnumValues)[numberOfAllowedValues] = SourceEnum.Ext;
 
                 //Si la source dedéclenchement n'était pas valide, on en prend une qui l'est
-                if (changeTrigSource == false)
+                if (keepTrigSource == false)
                 {
                     this["TrigSource"].Value = allowedValues[0];
                 }
@@ -2392,7 +2392,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             switch (inputType)
             {
                 // Désactivée
-                case -1:
+                case OFF:
                     // An input that is off allows only None, and its range is collapsed to None.
                     this[channelScale].AllowedEnumValues = new object[] { 
                         TallaRelNewSettings.ScaleVert.None };
@@ -2591,13 +2591,13 @@ namespace RaltaLia.LVDacEms.TallaRel
         public void UpdateReadOnly()
         {
             int[] inputs = new int[8];
-            bool channel1Off;
+            bool channel1Or2Off;
             bool XYmode;
             bool trigSourceExt;
             bool trigSourceExtNone;
-            bool trigSource22;
+            bool trigSourceExtPowerAI9064;
             bool filtration;
-            bool peakAcquisition;
+            bool peakDetectRefused;
 
             inputs[0] = (int)((LVEc.LVEmsScope.Input)this["Ch1Input"].Value);
             inputs[1] = (int)((LVEc.LVEmsScope.Input)this["Ch2Input"].Value);
@@ -2610,13 +2610,13 @@ namespace RaltaLia.LVDacEms.TallaRel
 
             // True when either Ch1 or Ch2 is off. XY mode needs both channels, so this locks
             // XYMode and XYAverage.
-            channel1Off = ((LVEc.LVEmsScope.Input)this["Ch1Input"].Value == LVEc.LVEmsScope.Input.OFF ||
+            channel1Or2Off = ((LVEc.LVEmsScope.Input)this["Ch1Input"].Value == LVEc.LVEmsScope.Input.OFF ||
                            (LVEc.LVEmsScope.Input)this["Ch2Input"].Value == LVEc.LVEmsScope.Input.OFF);
 
             XYmode = ((LVEc.LVEmsScope.OnOffEnumFullText)this["XYMode"].Value == LVEc.LVEmsScope.OnOffEnumFullText.ON);
             trigSourceExt = ((SourceEnum)this["TrigSource"].Value == SourceEnum.Ext);
             trigSourceExtNone = ((LVEc.LVEmsScope.SourceExt)this["TrigSourceExt"].Value == LVEc.LVEmsScope.SourceExt.None);
-            trigSource22 = ((LVEc.LVEmsScope.SourceExt)this["TrigSourceExt"].Value == LVEc.LVEmsScope.SourceExt.PowerAI9064);
+            trigSourceExtPowerAI9064 = ((LVEc.LVEmsScope.SourceExt)this["TrigSourceExt"].Value == LVEc.LVEmsScope.SourceExt.PowerAI9064);
             filtration = ((LVEc.LVEmsScope.OnOffEnumFullText)this["Filtration"].Value == LVEc.LVEmsScope.OnOffEnumFullText.ON);
 
             int numberOfInputsUsed = 0;
@@ -2658,24 +2658,24 @@ namespace RaltaLia.LVDacEms.TallaRel
             // when filtering is on, or when one of the blocking inputs is in use.
             if (numberOfInputsUsed > 4 ||
                 peakOK == false ||
-                ((int)this["TimeBase"].Value < 2000) || 
+                ((int)this["TimeBase"].Value < (int)TimeBaseEnum._2_ms) || 
                 filtration)
             {
-                peakAcquisition = true;
+                peakDetectRefused = true;
             }
             else
             {
-                peakAcquisition = false;
+                peakDetectRefused = false;
             }
 
             // If peak detect was active when it became disallowed, the user is told and the mode
             // is forced back to Sample before the setting is locked.
-            if (peakAcquisition && (AcquisitionModeEnum)this["AcquisitionMode"].Value != AcquisitionModeEnum.Sample)
+            if (peakDetectRefused && (AcquisitionModeEnum)this["AcquisitionMode"].Value != AcquisitionModeEnum.Sample)
             {
                 System.Windows.Forms.MessageBox.Show(Resources.Translation.Strings.MsgPeakDetect, Resources.Translation.Strings.LKEY_205);
                 this["AcquisitionMode"].Value = AcquisitionModeEnum.Sample;
             }
-            this["AcquisitionMode"].ReadOnly = peakAcquisition;
+            this["AcquisitionMode"].ReadOnly = peakDetectRefused;
 
 
 
@@ -2692,9 +2692,9 @@ namespace RaltaLia.LVDacEms.TallaRel
 
 
             //Mode XY
-            this["XYMode"].ReadOnly = channel1Off;
+            this["XYMode"].ReadOnly = channel1Or2Off;
 
-            if ((XYmode == true) && (channel1Off == false))
+            if ((XYmode == true) && (channel1Or2Off == false))
             {
                 this["XYAverage"].ReadOnly = false;
             }
@@ -2725,8 +2725,8 @@ namespace RaltaLia.LVDacEms.TallaRel
             this["TrigSourceExt"].ReadOnly = XYmode || trigSourceExt == false;
             // Level and slope are locked in XY mode, and also for an Ext trigger whose external
             // source is None or PowerAI9064.
-            this["TrigLevel"].ReadOnly = XYmode || (trigSourceExt == true && trigSourceExtNone == true) || (trigSourceExt == true && (trigSource22 == true));
-            this["TrigSlope"].ReadOnly = XYmode || (trigSourceExt == true && trigSourceExtNone == true) || (trigSourceExt == true && (trigSource22 == true));
+            this["TrigLevel"].ReadOnly = XYmode || (trigSourceExt == true && trigSourceExtNone == true) || (trigSourceExt == true && (trigSourceExtPowerAI9064 == true));
+            this["TrigSlope"].ReadOnly = XYmode || (trigSourceExt == true && trigSourceExtNone == true) || (trigSourceExt == true && (trigSourceExtPowerAI9064 == true));
         }
 
         /// <summary>
@@ -2735,7 +2735,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         /// <param name="units"></param>
         public void UnitsChanged(int units)
         {
-            LVApp app = (LVApp)TallaRel.GetApp();
+            LVApp app = TallaRel.GetApp();
             LVModule module = TallaRel.GetApp().Module;
             TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)app.MainForm;
 
@@ -2821,8 +2821,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             IFactory acqFactory = (IFactory)module.AcqFactory;
             // module9063Index must be set through SetModule9063Index before any write. It selects
             // which controller instance receives the settings.
-            Object obj = acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
-            LVEc.IEmsDaiController daiController = ((LVEc.IEmsDaiController)(obj));           
+            LVEc.IEmsDaiController daiController = (LVEc.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
 
             //Base de temps
             int basetime;
@@ -2939,8 +2938,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             LVModule module = TallaRel.GetApp().Module;
 
             IFactory acqFactory = (IFactory)module.AcqFactory;
-            Object obj = acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
-            LVEc.IEmsDaiController daiController = ((LVEc.IEmsDaiController)(obj));          
+            LVEc.IEmsDaiController daiController = (LVEc.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
  
             //Base de temps
             int basetime;
@@ -2994,8 +2992,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             LVModule module = TallaRel.GetApp().Module;
 
             IFactory acqFactory = (IFactory)module.AcqFactory;
-            Object obj = acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
-            LVEc.IEmsDaiController daiController = ((LVEc.IEmsDaiController)(obj));
+            LVEc.IEmsDaiController daiController = (LVEc.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
 
             // The units type is read from the module form at each start, so a change of units
             // applies at the next acquisition.
@@ -3012,8 +3009,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             LVModule module = TallaRel.GetApp().Module;
 
             IFactory acqFactory = (IFactory)module.AcqFactory;
-            Object obj = acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
-            LVEc.IEmsDaiController daiController = ((LVEc.IEmsDaiController)(obj));
+            LVEc.IEmsDaiController daiController = (LVEc.IEmsDaiController)acqFactory.GetMultiInstanceOf(typeof(LVEc.IEmsDaiController), this.module9063Index);
 
             daiController.InterruptScopeAcq();
         }        

@@ -79,9 +79,9 @@ namespace RaltaLia.LVDacEms.TallaRel {
 
         private void OnMouseWheel(object sender, MouseEventArgs e)
         {
-            int nDelta = new int();
-            int x = new int();
-            int y = new int();
+            int nDelta = 0;
+            int x = 0;
+            int y = 0;
             bool bFine = false;
 
 
