@@ -33,7 +33,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
             // The current data source is read once before the switch. Every case then uses the
             // same value to decide whether a title label is recoloured.
-            TallaRelNewSettings.CurrentDataEnum CurrentDataIndex =
+            TallaRelNewSettings.CurrentDataEnum currentData =
                 (TallaRelNewSettings.CurrentDataEnum)newSettings["CurrentData"].Value;
 
             // This is set in each case that recolours per-channel parts. The XY and layout cases
@@ -193,10 +193,10 @@ namespace RaltaLia.LVDacEms.TallaRel
                     graphicXCursor.ItemColor = (Color)((LVSetting)sender).Value;
                     xCursor.ItemColor = (Color)((LVSetting)sender).Value;
                     // The channel title label follows the live channel colour only while the shown
-                    // data is the zero value of CurrentDataEnum. When a memory is shown, the label
+                    // data is the last acquisition. When a memory is shown, the label
                     // keeps that memory's colour, so a live colour change leaves the readout title
                     // as it is.
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh1Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -214,7 +214,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // change.
                     graphicPosTrace[1].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[1].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh2Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -230,7 +230,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[2].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[2].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh3Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -246,7 +246,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[3].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[3].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     { labelCh4Title.ForeColor = (Color)((LVSetting)sender).Value; }
                     Refresh();
                     break;
@@ -260,7 +260,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[4].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[4].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh5Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -276,7 +276,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[5].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[5].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh6Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -292,7 +292,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[6].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[6].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     { labelCh7Title.ForeColor = (Color)((LVSetting)sender).Value; }
                     Refresh();
                     break;
@@ -306,7 +306,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     }
                     graphicPosTrace[7].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursor[7].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == 0)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.LastAcquisition)
                     {
                         labelCh8Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -328,7 +328,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // The title label takes the Memory1 colour only while Memory1 is the shown
                     // data. The curve, position marker and cursor below are recoloured whatever is
                     // on screen, so switching sources later shows the new colour right away.
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh1Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -349,7 +349,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh2Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -362,7 +362,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh3Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -375,7 +375,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh4Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -388,7 +388,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh5Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -401,7 +401,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh6Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -414,7 +414,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh7Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -427,7 +427,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     curveM1Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                     graphicPosTraceM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                     posTraceCursorM1[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory1)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory1)
                     {
                         labelCh8Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -445,7 +445,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // The same rule as for Memory1 applies here. The shared channel title labels
                     // are recoloured only when Memory2 is the shown source, so the label always
                     // matches the trace on screen.
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh1Title.ForeColor = (Color)((LVSetting)sender).Value; 
                     }
@@ -467,7 +467,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh2Title.ForeColor = (Color)((LVSetting)sender).Value; 
                     }
@@ -480,7 +480,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { labelCh3Title.ForeColor = (Color)((LVSetting)sender).Value; }
                     Refresh();
                     break;
@@ -491,7 +491,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     {
                         labelCh4Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -504,7 +504,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh5Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }
@@ -517,7 +517,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh6Title.ForeColor = (Color)((LVSetting)sender).Value; 
                     }
@@ -530,7 +530,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                         graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh7Title.ForeColor = (Color)((LVSetting)sender).Value; 
                     }
@@ -543,7 +543,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         curveM2Ch[colorIndex].DotColor = (Color)((LVSetting)sender).Value;
                        graphicPosTraceM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
                         posTraceCursorM2[colorIndex].ItemColor = (Color)((LVSetting)sender).Value;
-                    if ((TallaRelNewSettings.CurrentDataEnum)CurrentDataIndex == TallaRelNewSettings.CurrentDataEnum.Memory2)
+                    if (currentData == TallaRelNewSettings.CurrentDataEnum.Memory2)
                     { 
                         labelCh8Title.ForeColor = (Color)((LVSetting)sender).Value;
                     }

@@ -36,7 +36,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             float timePos1, timePos2;
 
 
-            TallaRelNewSettings.TimeUnitsEnum timeUnits = (TallaRelNewSettings.TimeUnitsEnum)(TallaRelNewSettings.TimeUnitsEnum)newSettings["TimeUnits"].Value;
+            TallaRelNewSettings.TimeUnitsEnum timeUnits = (TallaRelNewSettings.TimeUnitsEnum)newSettings["TimeUnits"].Value;
 
             // get pixel position of the 2 vertical cursors
             int position1;
@@ -185,13 +185,13 @@ namespace RaltaLia.LVDacEms.TallaRel
                         // cursor times themselves. Example: a timebase of 50 µs (5e-5 s) is below
                         // 1e-4, so the times are multiplied by 1,000,000 and a cursor at 2e-4 s
                         // shows as 200.00.
-                        if (tbOfLastAcq < ((float)(100) / (float)(1000000)))
+                        if (tbOfLastAcq < 100F / 1000000F)
                         { //smaller than 0.0001s
-                            time1 *= (float)(1000000);
-                            time2 *= (float)(1000000);
+                            time1 *= 1000000;
+                            time2 *= 1000000;
                             timeTitle += Resources.Translation.Strings.LKEY_199;
                         }
-                        else if (tbOfLastAcq < ((float)(100) / (float)(1000)))
+                        else if (tbOfLastAcq < 100F / 1000F)
                         { //smaller than 0.1s
                             time1 *= 1000;
                             time2 *= 1000;

@@ -26,50 +26,50 @@ namespace RaltaLia.LVDacEms.TallaRel
             // The marker and the cursor receive the same mapped value so they stay aligned. The
             // setting must hold a boxed float, because unboxing to float throws
             // InvalidCastException for any other boxed type.
-            posFloat = (float)((float)settings["Position1"].Value);
+            posFloat = (float)settings["Position1"].Value;
             // graphic
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[0].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[0].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[0].MoveabledAxis)).Min);
             graphicPosTrace[0].MoveabledPos = posFloat;
             posTraceCursor[0].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position2"].Value);
+            posFloat = (float)settings["Position2"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[1].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[1].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[1].MoveabledAxis)).Min);
             graphicPosTrace[1].MoveabledPos = posFloat;
             posTraceCursor[1].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position3"].Value);
+            posFloat = (float)settings["Position3"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[2].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[2].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[2].MoveabledAxis)).Min);
             graphicPosTrace[2].MoveabledPos = posFloat;
             posTraceCursor[2].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position4"].Value);
+            posFloat = (float)settings["Position4"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[3].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[3].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[3].MoveabledAxis)).Min);
             graphicPosTrace[3].MoveabledPos = posFloat;
             posTraceCursor[3].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position5"].Value);
+            posFloat = (float)settings["Position5"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[4].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[4].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[4].MoveabledAxis)).Min);
             graphicPosTrace[4].MoveabledPos = posFloat;
             posTraceCursor[4].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position6"].Value);
+            posFloat = (float)settings["Position6"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[5].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[5].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[5].MoveabledAxis)).Min);
             graphicPosTrace[5].MoveabledPos = posFloat;
             posTraceCursor[5].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position7"].Value);
+            posFloat = (float)settings["Position7"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[6].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[6].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[6].MoveabledAxis)).Min);
             graphicPosTrace[6].MoveabledPos = posFloat;
             posTraceCursor[6].Position = posFloat;
 
-            posFloat = (float)((float)settings["Position8"].Value);
+            posFloat = (float)settings["Position8"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTrace[7].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTrace[7].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTrace[7].MoveabledAxis)).Min);
             graphicPosTrace[7].MoveabledPos = posFloat;
@@ -77,27 +77,27 @@ namespace RaltaLia.LVDacEms.TallaRel
 
             // The M1 and M2 markers use the same mapping as the eight traces, each against its own
             // axis, with two channels per group.
-            posFloat = (float)((float)settings["PositionM1Ch1"].Value);
+            posFloat = (float)settings["PositionM1Ch1"].Value;
             // graphic
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTraceM1[0].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTraceM1[0].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTraceM1[0].MoveabledAxis)).Min);
             graphicPosTraceM1[0].MoveabledPos = posFloat;
             posTraceCursorM1[0].Position = posFloat;
 
-            posFloat = (float)((float)settings["PositionM1Ch2"].Value);
+            posFloat = (float)settings["PositionM1Ch2"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTraceM1[1].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTraceM1[1].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTraceM1[1].MoveabledAxis)).Min);
             graphicPosTraceM1[1].MoveabledPos = posFloat;
             posTraceCursorM1[1].Position = posFloat;
 
-            posFloat = (float)((float)settings["PositionM2Ch1"].Value);
+            posFloat = (float)settings["PositionM2Ch1"].Value;
             // graphic
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTraceM2[0].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTraceM2[0].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTraceM2[0].MoveabledAxis)).Min);
             graphicPosTraceM2[0].MoveabledPos = posFloat;
             posTraceCursorM2[0].Position = posFloat;
 
-            posFloat = (float)((float)settings["PositionM2Ch2"].Value);
+            posFloat = (float)settings["PositionM2Ch2"].Value;
             posFloat = (posFloat - ((LVGraphicAxis)(graphicPosTraceM2[1].MoveabledAxis)).Min)
                 * (((LVGraphicAxis)(graphicPosTraceM2[1].MoveabledAxis)).Max - ((LVGraphicAxis)(graphicPosTraceM2[1].MoveabledAxis)).Min);
             graphicPosTraceM2[1].MoveabledPos = posFloat;
@@ -105,7 +105,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
             // Unlike the positions, the trigger delay is stored as a boxed int. A float unbox here
             // would throw.
-            posFloat = (int)((int)settings["TrigDelay"].Value);
+            posFloat = (int)settings["TrigDelay"].Value;
 
             // Scales the 0..65535 delay by the axis span without adding Min. With a span of 10, a
             // delay of 32767 gives about 5.0.

@@ -108,7 +108,7 @@ public partial class LVScopeGraphicPanel
 		float[][] vdata = new float[2][];
 		float[][] m1data = new float[2][];
 		float[][] m2data = new float[2][];
-		double[] XYaverage = new double[2];
+		double[] xyAverages = new double[2];
 		input[0] = (LVEmsScope.Input)settings["Ch1Input"].Value;
 		input[1] = (LVEmsScope.Input)settings["Ch2Input"].Value;
 		input[2] = (LVEmsScope.Input)settings["Ch3Input"].Value;
@@ -174,15 +174,15 @@ public partial class LVScopeGraphicPanel
 		EnabledDisabledEnum mem2Enabled = (EnabledDisabledEnum)settings["Mem2Enabled"].Value;
 		LVEmsScope.OnOffEnumFullText last = (LVEmsScope.OnOffEnumFullText)settings["ShowLastAcq"].Value;
 		float trig = (float)settings["TrigPosition"].Value;
-		LVEmsScope.OnOffEnumFullText XYMode = (LVEmsScope.OnOffEnumFullText)settings["XYMode"].Value;
-		LVEmsScope.OnOffEnumFullText XYAverage = (LVEmsScope.OnOffEnumFullText)settings["XYAverage"].Value;
+		LVEmsScope.OnOffEnumFullText xyMode = (LVEmsScope.OnOffEnumFullText)settings["XYMode"].Value;
+		LVEmsScope.OnOffEnumFullText xyAverage = (LVEmsScope.OnOffEnumFullText)settings["XYAverage"].Value;
         TallaRelNewSettings.PersistenceEnum persistence = (TallaRelNewSettings.PersistenceEnum)settings["Persistence"].Value;
 
-		int indexMax;
+		int trigOffset;
 		float factor;
 		TallaRelNewSettings.TrigTypeEnum trigType = (TallaRelNewSettings.TrigTypeEnum)settings["TrigType"].Value;
 
-		if(XYMode == LVEmsScope.OnOffEnumFullText.ON)
+		if(xyMode == LVEmsScope.OnOffEnumFullText.ON)
 		{
 			curveXY[traceActive].DotRadius = 1.0f;
 			curveXY[traceActive].ClearData();
@@ -218,17 +218,17 @@ public partial class LVScopeGraphicPanel
 
 			}
 
-			if(XYAverage == LVEmsScope.OnOffEnumFullText.ON)
+			if(xyAverage == LVEmsScope.OnOffEnumFullText.ON)
 			{
 				curveXY[traceActive].DotRadius = 2.0f;
 				for(int i = 0; i < vdata.Length; i++)
 				{
 					instrumentCalculator = new LVInstrumentsCalcul(vdata[i]);
-					XYaverage[i] = instrumentCalculator.CalculDC();
+					xyAverages[i] = instrumentCalculator.CalculDC();
 				}
 				
 				curveXY[traceActive].ClearData();
-				curveXY[traceActive].AddData((float)XYaverage[0], (float)XYaverage[1]);
+				curveXY[traceActive].AddData((float)xyAverages[0], (float)xyAverages[1]);
 			}
 		
 			for(int j = 0; j < nbrTrace; j++)
@@ -325,17 +325,17 @@ public partial class LVScopeGraphicPanel
 				{
 					CurveCh(chNo)[i].DoDraw = (input[chNo] != LVEmsScope.Input.NONE) && (last == LVEmsScope.OnOffEnumFullText.ON);
 				}
-				curveM1Ch[chNo].DoDraw = (m1ChOn[chNo]) && (mem1 != false) && (mem1Enabled == EnabledDisabledEnum.ENABLED);
-				curveM2Ch[chNo].DoDraw = (m2ChOn[chNo]) && (mem2 != false) && (mem2Enabled == EnabledDisabledEnum.ENABLED);
+				curveM1Ch[chNo].DoDraw = (m1ChOn[chNo]) && mem1 && (mem1Enabled == EnabledDisabledEnum.ENABLED);
+				curveM2Ch[chNo].DoDraw = (m2ChOn[chNo]) && mem2 && (mem2Enabled == EnabledDisabledEnum.ENABLED);
 			}
 
 			if(trigType == TallaRelNewSettings.TrigTypeEnum.Software)
 			{
-				indexMax = CalculTrig();				
+				trigOffset = CalculTrig();				
 			}
 			else
 			{
-				indexMax = 0;
+				trigOffset = 0;
 			}
 		
 			for(int ch = 0; ch < nbrChannels; ch++)
@@ -368,8 +368,8 @@ public partial class LVScopeGraphicPanel
 			curveHM2Axis.Min = posTrigM2;
 			curveHM2Axis.Max = posTrigM2 + nbrDisplayedPoints - 1;
 
-			curveHAxis[traceActive].Min = indexMax;
-			curveHAxis[traceActive].Max = indexMax + nbrDisplayedPoints - 1;
+			curveHAxis[traceActive].Min = trigOffset;
+			curveHAxis[traceActive].Max = trigOffset + nbrDisplayedPoints - 1;
 			
 		}
 

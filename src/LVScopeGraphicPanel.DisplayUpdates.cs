@@ -31,7 +31,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			Ch8,
 			Ext,
 			XY
-		} ;
+		}
 
 		private String GetRMSString(bool valid, double rms, LVEmsScope.OnOffEnumFullText cursorData, LVEmsScope.Input input)
 		{
@@ -94,14 +94,14 @@ namespace RaltaLia.LVDacEms.TallaRel
 			TallaRelModuleFrm scopeHandler = (TallaRelModuleFrm)module.ModuleForm;
 			TallaRelNewSettings settings = scopeHandler.NewSettings;
 
-			bool IsXY = ((LVEmsScope.OnOffEnumFullText)settings["XYMode"].Value == LVEmsScope.OnOffEnumFullText.On);
+			bool isXY = ((LVEmsScope.OnOffEnumFullText)settings["XYMode"].Value == LVEmsScope.OnOffEnumFullText.On);
 			TallaRelNewSettings.ViewMemoriesEnum viewMode = (TallaRelNewSettings.ViewMemoriesEnum)settings["ViewMemories"].Value;
 			bool showM1 = (viewMode == TallaRelNewSettings.ViewMemoriesEnum.Memory1) || (viewMode == TallaRelNewSettings.ViewMemoriesEnum.Both);
 			bool showM2 = (viewMode == TallaRelNewSettings.ViewMemoriesEnum.Memory2) || (viewMode == TallaRelNewSettings.ViewMemoriesEnum.Both);
 
 			// In normal mode each stored channel marker follows its own per-memory on flag, and
 			// the label of the second marker goes back to "2".
-			if (!IsXY)
+			if (!isXY)
 			{
 				graphicXM1Cursor.DoDraw = false;
 				graphicXM2Cursor.DoDraw = false;
@@ -137,7 +137,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
 		private void UpdateZoomPanel()
 		{
-			/// New axis data
+			// New axis data
 			for (int i = 0; i < zoomCurveVAxis.Length; ++i)
 			{
 				// Vertical ranges are copied unchanged; only the horizontal axis is narrowed to

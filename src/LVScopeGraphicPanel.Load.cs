@@ -10,7 +10,6 @@ using RaltaLia.Windows.Forms;
 using System.Drawing;
 using System.Windows.Forms;
 
-/* .Acq */
 /* .Settings */
 using RaltaLia.Settings;
 
@@ -42,7 +41,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             // This is a fraction of an axis span, not a division count. It is scaled at the X zoom
             // limits (0.5 of a 0..10 axis gives 5) and is also written as-is into every Position
             // setting below.
-            float xPos = 0.5f;	// initial value of the pos x cursor position
+            float xPos = POS_TRACE_INIT;	// initial value of the pos x cursor position
             // This is a trigger level in vertical-axis units. It is both the cursor's starting
             // position and the value written to the TrigLevel setting.
             float trPos = 0.0f;	// initial value of the trigger level
@@ -300,7 +299,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             ns["TrigLevel"].Value = trPos;
 
             // 13) the channel position cursors
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 this.graphicPosTrace[i].MoveabledAxis = this.graphicVAxis;
                 // This is the centre of the moveable axis: (8 - 0) * 0.5 + 0 = 4, the middle
@@ -331,7 +330,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             ns["Position2"].Value = xPos;
 
             // 13) the channel position
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 this.graphicPosTraceM1[i].MoveabledAxis = this.graphicVAxis;
                 // The midpoint is computed from graphicPosTrace[i]'s axis. Because that is the
@@ -357,7 +356,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
 
             // 13) the channel position
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 this.graphicPosTraceM2[i].MoveabledAxis = this.graphicVAxis;
                 this.graphicPosTraceM2[i].MoveabledPos = (this.graphicPosTrace[i].MoveabledAxis.Max - this.graphicPosTrace[i].MoveabledAxis.Min) * 0.5f + this.graphicPosTrace[i].MoveabledAxis.Min;
@@ -380,7 +379,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             ns["PositionM2Ch2"].Value = xPos;
 
             // 13) the channel cursors
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 // These lines follow each channel's position. Each starts at the value its marker
                 // holds at this point, copied as a float, so later marker moves do not change it
@@ -399,7 +398,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.posTraceCursor[1].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition2Color].Value;
 
             // 13) the channel cursors for memory 1
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 this.posTraceCursorM1[i].Axis = this.graphicVAxis;
                 this.posTraceCursorM1[i].DrawTriangles = false;
@@ -414,7 +413,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 
 
             // 13) the channel cursors for memory 2
-            for (int i = (Int32)nbrChannels - 1; i >= 0; i--)
+            for (int i = nbrChannels - 1; i >= 0; i--)
             {
                 this.posTraceCursorM2[i].Axis = this.graphicVAxis;
                 this.posTraceCursorM2[i].DrawTriangles = false;
@@ -466,7 +465,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.trigLevelCursor.DrawTriangles = false;
             this.trigLevelCursor.DoDraw = false;
             this.trigLevelCursor.Orientation = LVGraphicCursor.CursorOrientation.horizontal;
-            this.trigLevelCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value; ;
+            this.trigLevelCursor.ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.AxisColor].Value;
             this.graphicPanel.AddDrawableToPanel(this.trigLevelCursor, RaltaLia.Windows.Forms.Orientation.Undefined);
 
 
@@ -537,7 +536,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             this.graphicPanel.AddDrawableToPanel(this.graphicTrigDelay, RaltaLia.Windows.Forms.Orientation.HorizontalInverted);	// in the panel display at initialization
 
             // 15) a curve for each channel
-            for (int i = 15; i >= 0; i--)
+            for (int i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
             {
                 this.CurveCh(0)[i].DotRadius = 1;
                 this.CurveCh(0)[i].ShowCurves = true;
@@ -552,7 +551,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             }
 
             // 15) a curve for each channel
-            for (int i = 15; i >= 0; i--)
+            for (int i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
             {
                 this.CurveCh(1)[i].DotRadius = 1;
                 this.CurveCh(1)[i].ShowCurves = true;
@@ -565,7 +564,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             }
 
             // 16) a curve for X/Y
-            for (int i = 15; i >=0; i--)
+            for (int i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
             {
                 this.curveXY[i].DotRadius = 1;
                 this.curveXY[i].ShowCurves = true;
@@ -577,7 +576,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.curveXY[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // 16) a curve for M1/XY
-            for (int i = 15; i >= 0; i--)
+            for (int i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
             {
                 this.curveM1XY[i].DotRadius = 1;
                 this.curveM1XY[i].ShowCurves = true;
@@ -591,7 +590,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                 graphicPanel.AddDrawableToPanel(this.curveM1XY[i], RaltaLia.Windows.Forms.Orientation.Undefined);
             }
             // 16) a curve for M2/XY
-            for (int i = 15; i >= 0; i--)
+            for (int i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
             {
                 this.curveM2XY[i].DotRadius = 1;
                 this.curveM2XY[i].ShowCurves = true;
@@ -748,7 +747,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                 this.posTraceCursor[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.LastAcquisition3Color + j - 2].Value;
                 this.posTraceCursorM1[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory1Ch3Color - j + 2].Value;
                 this.posTraceCursorM2[j].ItemColor = (Color)colorSettings[TallaRelColorSettings.Setting.Memory2Ch3Color - j + 2].Value;
-                for (Int32 i = 15; i >= 0; i--)
+                for (Int32 i = NBR_TRACE_MAX_PERSISTENCE - 1; i >= 0; i--)
                 {
                     this.CurveCh(j)[i].DotRadius = 1;
                     this.CurveCh(j)[i].ShowCurves = true;

@@ -169,11 +169,11 @@ namespace RaltaLia.LVDacEms.TallaRel
 	
 			// This unboxing cast throws InvalidCastException if the "XYMode" setting value is not
 			// this enum type.
-			LVEmsCommon.LVEmsScope.OnOffEnumFullText xYMode = (LVEmsCommon.LVEmsScope.OnOffEnumFullText) settings["XYMode"].Value;
+			LVEmsCommon.LVEmsScope.OnOffEnumFullText xyMode = (LVEmsCommon.LVEmsScope.OnOffEnumFullText) settings["XYMode"].Value;
 
 			// With X-Y display off, index 0 is scaled; with it on, index 9 (the X autoscale) takes
 			// its place.
-			if ((xYMode == LVEmsCommon.LVEmsScope.OnOffEnumFullText.Off))
+			if (xyMode == LVEmsCommon.LVEmsScope.OnOffEnumFullText.Off)
 				CalculOptScale(0);
 			else
 				CalculOptScale(9); // X autoscale
@@ -183,7 +183,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 	
 			// Indices 2 to 7 are scaled only when X-Y display is off; in X-Y mode only the X index
 			// and index 1 are computed.
-			if (xYMode == LVEmsCommon.LVEmsScope.OnOffEnumFullText.Off)
+			if (xyMode == LVEmsCommon.LVEmsScope.OnOffEnumFullText.Off)
 			{
 				CalculOptScale(2);
 				CalculOptScale(3);

@@ -24,9 +24,9 @@ namespace RaltaLia.LVDacEms.TallaRel
         {
             float p;
 
-            LVModule app = TallaRel.GetApp().Module;
+            LVModule module = TallaRel.GetApp().Module;
 
-            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)app.ModuleForm;
+            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 
             TallaRelNewSettings settings = moduleForm.NewSettings;
 
@@ -223,9 +223,9 @@ namespace RaltaLia.LVDacEms.TallaRel
             // axis colour.
             TallaRelColorSettings csettings = TallaRel.GetApp().Module.ColorSettings;
 
-            LVModule app = TallaRel.GetApp().Module;
+            LVModule module = TallaRel.GetApp().Module;
 
-            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)app.ModuleForm;
+            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 
             TallaRelNewSettings settings = moduleForm.NewSettings;
 
@@ -326,7 +326,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         {
             // This flag stops the lower-priority searches once a marker has been hit. The order is
             // M2 first, then M1, then the plain trace, so overlapping markers resolve to M2.
-            bool _traceTargeted = false;
+            bool traceTargeted = false;
 
             // Test M2 Trace Is Targeted
             for (int i = 0; i < nbrChannels; i++)
@@ -340,7 +340,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // Enable M2 marker cursor
                     ((LVGraphicDrawable)posTraceCursorM2[i]).DoDraw = true;
 
-                    _traceTargeted = true;
+                    traceTargeted = true;
 
                     // Causing the OnPaint events to be handled
                     this.Refresh();
@@ -353,7 +353,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             }
 
             // Test M1 Trace Is Targeted if not already done by M2
-            if (!_traceTargeted)
+            if (!traceTargeted)
             {
                 for (int i = 0; i < nbrChannels; i++)
                 {
@@ -365,7 +365,7 @@ namespace RaltaLia.LVDacEms.TallaRel
                         // Enable M1 marker cursor
                         ((LVGraphicDrawable)posTraceCursorM1[i]).DoDraw = true;
 
-                        _traceTargeted = true;
+                        traceTargeted = true;
 
                         // Causing the OnPaint events to be handled
                         this.Refresh();
@@ -377,7 +377,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             }
 
             // Test Trace Is Targeted if not already done with M1 or M2
-            if (!_traceTargeted)
+            if (!traceTargeted)
             {
                 for (int i = 0; i < nbrChannels; i++)
                 {
@@ -406,7 +406,7 @@ namespace RaltaLia.LVDacEms.TallaRel
         /// <param name="y">the mouse y location read on screen</param>
         private void OnLeftPanelObjMove(object sender, int x, int y)
         {
-            LVModule app = TallaRel.GetApp().Module;
+            LVModule module = TallaRel.GetApp().Module;
 
             // A target for the cursor
             LVGraphicLinTriangleCursor t = null;
@@ -531,9 +531,9 @@ namespace RaltaLia.LVDacEms.TallaRel
         /// <param name="ch">Channel</param>
         private void CalculOptScale(int ch)
         {
-            LVModule app = TallaRel.GetApp().Module;
+            LVModule module = TallaRel.GetApp().Module;
 
-            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)app.ModuleForm;
+            TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 
             TallaRelNewSettings settings = moduleForm.NewSettings;
 

@@ -20,7 +20,7 @@ namespace RaltaLia.LVDacEms.TallaRel
             TallaRelNewSettings settings = moduleForm.NewSettings;
             LVEmsScope.Input[] inputs = new LVEmsScope.Input[nbrChannels];
             LVGraphicPointCurve[] channels = new LVGraphicPointCurve[nbrChannels];
-            float yatTriggerPos;
+            float tracePos;
 
             for (int i = 0; i < nbrChannels; i++)
             {
@@ -51,15 +51,15 @@ namespace RaltaLia.LVDacEms.TallaRel
                     // The cursor position is divided by the axis span and the axis minimum is
                     // added. Example: a position of 2 on an axis from -5 to 5 gives 2/10 + (-5) =
                     // -4.8.
-                    yatTriggerPos = (float)(graphicPosTraceM1[i].MoveabledPos / (((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Max - ((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Min) + ((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Min);
-                    StoreTracePosition(graphicPosTraceM1[i], yatTriggerPos);
+                    tracePos = (float)(graphicPosTraceM1[i].MoveabledPos / (((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Max - ((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Min) + ((LVGraphicAxis)graphicPosTraceM1[i].MoveabledAxis).Min);
+                    StoreTracePosition(graphicPosTraceM1[i], tracePos);
                 }
                 else
                 {
                     graphicPosTraceM2[i].MoveabledPos = graphicPosTrace[i].MoveabledPos;
                     posTraceCursorM2[i].Position = graphicPosTrace[i].MoveabledPos;
-                    yatTriggerPos = (float)(graphicPosTraceM2[i].MoveabledPos / (((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Max - ((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Min) + ((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Min);
-                    StoreTracePosition(graphicPosTraceM2[i], yatTriggerPos);
+                    tracePos = (float)(graphicPosTraceM2[i].MoveabledPos / (((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Max - ((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Min) + ((LVGraphicAxis)graphicPosTraceM2[i].MoveabledAxis).Min);
+                    StoreTracePosition(graphicPosTraceM2[i], tracePos);
                 }
 
                 //copie des données de la trace activée

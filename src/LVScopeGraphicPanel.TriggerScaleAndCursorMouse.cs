@@ -428,13 +428,13 @@ namespace RaltaLia.LVDacEms.TallaRel
 			TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 			TallaRelNewSettings newSettings = moduleForm.NewSettings;
 			TallaRelNewSettings.CursorsEnum cursorsEnum = (TallaRelNewSettings.CursorsEnum)newSettings["Cursors"].Value;
-			OnOffEnumFullText zoomPanel = (OnOffEnumFullText)newSettings["ZoomPanel"].Value;
+			OnOffEnumFullText zoomOn = (OnOffEnumFullText)newSettings["ZoomPanel"].Value;
 			// While the zoom panel is on, a click on the main graph always moves the vertical
 			// cursors, whatever the Cursors setting is. This is because they bound the zoomed
 			// region, and the zoom view is updated right after.
-			if (zoomPanel == OnOffEnumFullText.ON)
+			if (zoomOn == OnOffEnumFullText.ON)
 			{
-				this.SelectVerticalcursors(false, x, obj);
+				this.SelectVerticalCursors(false, x, obj);
 				UpdateZoomPanel();
 			}
 			else
@@ -447,7 +447,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				{
 					if (cursorsEnum == TallaRelNewSettings.CursorsEnum.Vertical || cursorsEnum == TallaRelNewSettings.CursorsEnum.BothV)
 					{
-						this.SelectVerticalcursors(false, x, obj);
+						this.SelectVerticalCursors(false, x, obj);
 					}
 				}
 			}
@@ -460,12 +460,12 @@ namespace RaltaLia.LVDacEms.TallaRel
 			TallaRelModuleFrm moduleForm = (TallaRelModuleFrm)module.ModuleForm;
 			TallaRelNewSettings newSettings = moduleForm.NewSettings;
 			TallaRelNewSettings.CursorsEnum cursorsEnum = (TallaRelNewSettings.CursorsEnum)newSettings["Cursors"].Value;
-			OnOffEnumFullText zoomPanel = (OnOffEnumFullText)newSettings["ZoomPanel"].Value;
+			OnOffEnumFullText zoomOn = (OnOffEnumFullText)newSettings["ZoomPanel"].Value;
 			// A move only has an effect after a mouse-down has picked a cursor. Mouse-up clears
 			// selectedCursor, which ends the drag.
 			if (this.selectedCursor != null)
 			{
-				if (zoomPanel == OnOffEnumFullText.ON)
+				if (zoomOn == OnOffEnumFullText.ON)
 				{
 					this.MoveVerticalCursors(false, x);
 					UpdateZoomPanel();
@@ -506,7 +506,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 			{
 				if (cursorsEnum == TallaRelNewSettings.CursorsEnum.Vertical || cursorsEnum == TallaRelNewSettings.CursorsEnum.BothV)
 				{
-					this.SelectVerticalcursors(true, x, obj);
+					this.SelectVerticalCursors(true, x, obj);
 				}
 			}
 			UpdateCursorsData();
@@ -613,7 +613,7 @@ namespace RaltaLia.LVDacEms.TallaRel
 				}
 			}
 		}
-		private void SelectVerticalcursors(bool zoom, int x, LVGraphicDrawable[] obj)
+		private void SelectVerticalCursors(bool zoom, int x, LVGraphicDrawable[] obj)
 		{
 			LVGraphicCursor cursor1;
 			LVGraphicCursor cursor2;
