@@ -26,6 +26,20 @@ namespace WeifenLuo.WinFormsUI.Docking
 			set { BackColor = value; }
 		}
 
+		/// <summary>
+		/// The panel hosts the documents itself (DockingSdi), so an MDI form's client area is not used: it is
+		/// hidden, since under Mono a form whose handle is recreated (ShowInTaskbar set late) puts it in front.
+		/// </summary>
+		protected override void OnHandleCreated(System.EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			Form form = FindForm();
+			if (form != null)
+				foreach (Control control in form.Controls)
+					if (control is MdiClient)
+						control.Visible = false;
+		}
+
 		/// <summary>Puts the content at its place for the given state (it is not shown here).</summary>
 		internal void Place(DockContent content, DockState state)
 		{
