@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Remoting.Channels;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using RaltaLia.Instruments;
@@ -211,28 +211,19 @@ namespace LVDacEmsSuite
 		}
 
 		/// <summary>
-		/// Ends the program. The channels are closed first: under Mono, Environment.Exit can hang
-		/// on a remoting thread blocked in accept (and if it still does, the process ends itself).
+		/// Ends the program. Under Mono, Environment.Exit can hang while it stops the other threads (a
+		/// remoting thread, the one reading the commands), and a thread meant to end the process later
+		/// is stopped with them; so there the process ends at once, through the C library.
 		/// </summary>
 		private static void Exit(int code)
 		{
-			if (AcqServer.Current != null)
-				AcqServer.Current.Stop();
-			foreach (IChannel ch in ChannelServices.RegisteredChannels)
-			{
-				try
-				{
-					ChannelServices.UnregisterChannel(ch);
-				}
-				catch (Exception)
-				{
-				}
-			}
-			Thread killer = new Thread(() => { Thread.Sleep(5000); Process.GetCurrentProcess().Kill(); });
-			killer.IsBackground = true;
-			killer.Start();
+			if (Type.GetType("Mono.Runtime") != null)
+				_exit(code);
 			Environment.Exit(code);
 		}
+
+		[DllImport("libc")]
+		private static extern void _exit(int status);
 
 		/// <summary>Calls until it answers non-null (or 60 s pass, or the instrument exits).</summary>
 		private static object Retry(string what, Func<object> call)
